@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class DownloadRuleBook : MonoBehaviour {
+    private GameObject ger;
+    void Awake ()
+    {
+        ger = GameObject.Find("ger option");
+	}
+	
+	void OnMouseUp()
+    {
+	    // The German rule book is opened when the "ger option" object is active, otherwise the
+	    // English one.
+	    if (ger.activeSelf)
+        {
+            Application.OpenURL("http://www.rulebooks.example/rules_de.pdf");
+        }
+        else
+        {
+            Application.OpenURL("http://www.rulebooks.example/rules_en.pdf");
+        }
+	}
+}

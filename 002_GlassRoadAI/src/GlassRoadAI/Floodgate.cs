@@ -1,0 +1,19 @@
+using UnityEngine;
+
+namespace GlassRoadAI {
+public class Floodgate : BonusBuilding {
+    public Floodgate() {
+        cost.goods[(int)Goods.WOOD] = 1;
+        cost.goods[(int)Goods.CROP] = 0;
+        cost.goods[(int)Goods.TRUNCHEON] = 3;
+        cost.goods[(int)Goods.GRAVEL] = 2;
+    }
+
+    /// <summary>
+    /// Scores the size of the largest connected group of Ponds.
+    /// </summary>
+    public override float calcPoints(Player owner) {
+        return owner.landscape.determineLargestConnectedNetwork(typeof(Pond));
+    }
+}
+}

@@ -1,0 +1,18 @@
+namespace GlassRoadAI
+{
+    /// <summary>
+    /// Building worth 2 points; its ability turns one of good 2 into two of good 1.
+    /// </summary>
+    public class SandFactory : ProcessingBuilding
+    {
+        public SandFactory()
+        {
+            cost.goods[5] = 3;
+            cost.goods[7] = 1;
+            cost.goods[6] = 1;
+            fixedPoint = 2;
+            abilityCost.goods[2] = 1;
+            abilityGain.goods[1] = 2;
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace GlassRoadAI
+{
+    public class Utils
+    {
+
+    }
+}

@@ -1,0 +1,871 @@
+using System.Collections;
+using UnityEngine;
+/// <summary>
+/// Holds every player's material counts and drives their dials. All per-player arrays are indexed
+/// by player number 1 to 4, so each needs at least five slots, with slot 0 left unused.
+/// </summary>
+public class PlayerRawMaterials : MonoBehaviour {
+
+	public UILabel[] GlassLabel;
+	public UILabel[] SandLabel;
+	public UILabel[] GMushLabel;
+	public UILabel[] GCoalLabel;
+	public UILabel[] WaterLabel;
+	public UILabel[] TreeLabel;
+
+	public UILabel[] BrickLabel;
+	public UILabel[] ClayLabel;
+	public UILabel[] BMushLabel;
+	public UILabel[] BCoalLabel;
+
+	public UILabel[] ScoreLabel;
+
+	public int[] BMushValue;
+		public int[] BCoalValue;
+
+	public int[] BrickValue;
+
+	public int[] BrickOldValue;
+	public int[] ClayValue;
+	public float[] ScoreValue;
+	public float[] BuildingScore;
+	public float[] StartBuildingScore;
+
+
+		public int[] GlassworksScore;
+		public float[] GlassmakersScore;
+		public int[] BrotherhoodScore;
+
+	public string[] Glassworks;
+	public string[] Glassmakers;
+	public string[] Brotherhood;
+
+	public GameObject[] BPointer;
+	public int[] B;
+
+	public GameObject[] BrickPuck;
+	public GameObject[] BMushPuck;
+	public GameObject[] BCoalPuck;
+	public GameObject[] ClayPuck;
+
+	public int[] GlassValue;
+	public int[] SandValue;
+	public int[] GMushValue;
+	public int[] GCoalValue;
+	public int[] WaterValue;
+	public int[] TreeValue;
+
+	public GameObject[] GPointer;
+	public int[] G;
+
+	public GameObject[] GlassPuck;
+	public GameObject[] GMushPuck;
+	public GameObject[] GCoalPuck;
+	public GameObject[] WaterPuck;
+	public GameObject[] TreePuck;
+	public GameObject[] SandPuck;
+
+	public UITextList textListSmall;
+	public UITextListLarge textListLarge;
+	private int ID;
+	private string color;
+
+	public CheckFinancial CF;
+	CommandProcessing CP;
+
+	public bool canRotate = false;
+
+	PhotonView PV;
+
+    public GameMotor GM;
+
+    void Start(){
+		PV = gameObject.GetComponent<PhotonView> ();
+		CP = GameObject.Find("CommandProcessing").GetComponent<CommandProcessing>();
+		BrickOldValue [1] = 0;
+	}
+
+	void Update () {
+		if (canRotate) {
+            Debug.Log("canRotate");
+			bool action = false;
+			// This runs every frame while canRotate is set and converts at most one batch per
+			// frame. Bricks are tried first, so glass is only made in a frame where no brick can
+			// be made.
+			ID = GM.CurrentPlayer;
+				
+			// Any ID outside 1 to 4 leaves color at its previous value, so the log line keeps the
+			// last player's colour.
+			switch (ID) {
+			case 1:
+				color = "[4E78AD]";
+				break;
+			case 2:
+				color = "[759A47]";
+				break;
+			case 3:
+				color = "[705D9A]"; 
+				break;
+			case 4:
+				color = "[DC6B57]"; 
+				break;
+			}
+			// The brick rule needs one each of BMush, BCoal and Clay, and stock must be below 3 so
+			// a brick never pushes the count past the cap of 3.
+			if (BrickValue [ID] < 3 && BMushValue [ID] > 0 && BCoalValue [ID] > 0 && ClayValue [ID] > 0) {
+					if(PlayerPrefs.GetInt ("Multiplayer") == 0){
+						prc_function (ID, "brick");	
+					}else{
+					// In multiplayer every client, this one included, runs prc_multi through the
+					// RPC. The counts do not change locally until that RPC arrives, so this client
+					// could fire again before its own RPC has been applied.
+					PV.RPC ("prc_multi", PhotonTargets.All,ID, "brick");
+					}
+				action = true;
+				CF.Check ();
+				} else if (GlassValue [ID] < 3 && GMushValue [ID] >= 1 && GCoalValue [ID] >= 1 && TreeValue [ID] >= 1 
+					&& SandValue [ID] >= 1 && WaterValue [ID] >= 1) {
+					if(PlayerPrefs.GetInt ("Multiplayer") == 0){
+					prc_function (ID, "glass");
+					}else{
+						PV.RPC ("prc_multi", PhotonTargets.All,ID, "glass");
+					}
+				action = true;
+				CF.Check ();
+				}
+
+				// canRotate stays on until a frame where nothing can be produced, which lets
+				// production chain over several frames, one unit each.
+				if (!action) {
+					canRotate = false;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Copies only BuildingScore into ScoreValue for players 1 to 4, so a score summed anywhere
+		/// else is overwritten here.
+		/// </summary>
+		public void ScoreSum(){
+			for (var i = 1; i < 5; i++) {
+				ScoreValue [i] = BuildingScore [i];
+			}
+		}
+
+		public void AddScore(int i,int value){
+			BuildingScore [i] += value;
+		}
+
+
+		/// <summary>
+		/// Raw materials cap at 7 and each unit turns the dial 30 degrees. Example: with 5 held,
+		/// adding 4 is clamped to 2, giving 7 held and a turn of -60 degrees over 1 second. Once at
+		/// 7 the value is unchanged and nothing is animated.
+		/// </summary>
+		public void AddBMush(int i,int value){
+			print (i);
+			print (PlayerPrefs.GetInt("CurrentPlayer"));
+				if (BMushValue [i] < 7) {
+					if (BMushValue [i] + value > 7) {
+						value = 7 - BMushValue [i];
+					}
+
+					BMushValue [i]+=value;
+					// RotateAdd is relative to the current angle, while the Remove methods use
+					// RotateTo from eulerAngles.z. An add started while a tween is still running
+					// can therefore end at a different angle than the count implies.
+					float degrees = -30f * value;
+					iTween.RotateAdd (BMushPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				// CF is rechecked even when nothing changed, so the affordability state always
+				// follows the latest call.
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			/// <summary>
+			/// A removal that would go below zero is ignored as a whole, not clamped, so asking for
+			/// 3 when holding 2 removes nothing.
+			/// </summary>
+			public void RemoveBMush(int i,int value){
+				if(BMushValue[i] - value >= 0){
+				BMushValue [i]-=value;
+			float degrees = BMushPuck [i].transform.eulerAngles.z + 30 * value;
+				iTween.RotateTo (BMushPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+			if (CF.Active) {
+				CF.Check ();
+				Debug.Log ("CF CHECK");
+			}
+			}
+
+
+			public void AddBCoal(int i,int value){
+				if (BCoalValue [i] < 7) {
+					if (BCoalValue [i] + value > 7) {
+						value = 7 - BCoalValue [i];
+					}
+
+					BCoalValue [i]+=value;
+					float degrees = -30f * value;
+					iTween.RotateAdd (BCoalPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void RemoveBCoal(int i,int value){
+				if(BCoalValue[i] - value >= 0){
+					BCoalValue [i]-=value;
+					float degrees = BCoalPuck [i].transform.eulerAngles.z + 30 * value;
+					iTween.RotateTo (BCoalPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void AddClay(int i,int value){
+				if (ClayValue [i] < 7) {
+					if (ClayValue [i] + value > 7) {
+						value = 7 - ClayValue [i];
+					}
+
+					ClayValue [i]+=value;
+					float degrees = -30 * value;
+					iTween.RotateAdd (ClayPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void RemoveClay(int i,int value){
+				if(ClayValue[i] - value >= 0){
+
+					ClayValue [i] -=value;
+					float degrees = ClayPuck [i].transform.eulerAngles.z + 30 * value;
+					iTween.RotateTo (ClayPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			/// <summary>
+			/// Products cap at 3, not 7, and turn the dial the opposite way to raw materials.
+			/// </summary>
+			public void AddBrick(int i,int value){
+				if (BrickValue [i] < 3) {
+					if (BrickValue [i] + value > 3) {
+						value = 3 - BrickValue [i];
+					}
+
+					BrickValue [i] += value;
+					float degrees = BrickPuck [i].transform.eulerAngles.z + 30 * value;
+					iTween.RotateTo (BrickPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+					// The statistics key goes up by 1 per call, not by value, so adding 2 bricks
+					// records only 1.
+					PlayerPrefs.SetInt ("Player" + i + "Brick", PlayerPrefs.GetInt ("Player" + i + "Brick") + 1);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			/// <summary>
+			/// The dial turns back 30 degrees per unit, mirroring AddBrick.
+			/// </summary>
+			public void RemoveBrick(int i,int value){
+				if(BrickValue[i] - value >= 0){
+				BrickValue [i] -= value;
+				float degrees = BrickPuck [i].transform.eulerAngles.z - 30 * value;
+				iTween.RotateTo (BrickPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+
+				public void AddSand(int i,int value){
+					if (SandValue [i] < 7) {
+						if (SandValue [i] + value > 7) {
+							value = 7 - SandValue [i];
+						}
+
+						SandValue [i] += value;
+						float degrees = -30 * value;
+						iTween.RotateAdd (SandPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+					}
+					if (CF.Active) {
+						CF.Check ();
+						Debug.Log ("CF CHECK");
+					}
+				}
+
+			public void RemoveSand(int i,int value){
+				if(SandValue[i] - value >= 0){
+					SandValue [i]-=value;
+					float degrees = SandPuck [i].transform.eulerAngles.z + 30 * value;
+					iTween.RotateTo (SandPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void AddGMush(int i,int value){
+				if (GMushValue [i] < 7) {
+					if (GMushValue [i] + value > 7) {
+						value = 7 - GMushValue [i];
+					}
+
+					GMushValue [i] += value;
+					float degrees = -30 * value;
+					iTween.RotateAdd (GMushPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+
+			public void RemoveGMush(int i,int value){
+				if(GMushValue[i] - value >= 0){
+
+				GMushValue [i]-=value;
+				float degrees = GMushPuck [i].transform.eulerAngles.z + 30 * value;
+				iTween.RotateTo (GMushPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void AddGCoal(int i,int value){
+				if (GCoalValue [i] < 7) {
+					if (GCoalValue [i] + value > 7) {
+						value = 7 - GCoalValue [i];
+					}
+
+					GCoalValue [i] += value;
+					float degrees = -30 * value;
+					iTween.RotateAdd (GCoalPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void RemoveGCoal(int i,int value){
+				if(GCoalValue[i] - value >= 0){
+				GCoalValue [i]-=value;
+				float degrees = GCoalPuck [i].transform.eulerAngles.z + 30 * value;
+				iTween.RotateTo (GCoalPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void AddWater(int i,int value){
+				if (WaterValue [i] < 7) {
+					if (WaterValue [i] + value > 7) {
+						value = 7 - WaterValue [i];
+					}
+
+					WaterValue [i] += value;
+					float degrees = -30 * value;
+					iTween.RotateAdd (WaterPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void RemoveWater(int i,int value){
+				if(WaterValue[i] - value >= 0){
+				WaterValue [i]-=value;
+				float degrees = WaterPuck [i].transform.eulerAngles.z + 30 * value;
+				iTween.RotateTo (WaterPuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void AddTree(int i,int value){
+				if (TreeValue [i] < 7) {
+					if (TreeValue [i] + value > 7) {
+						value = 7 - TreeValue [i];
+					}
+
+					TreeValue [i] += value;
+					float degrees = -30 * value;
+					iTween.RotateAdd (TreePuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			public void RemoveTree(int i,int value){
+				if(TreeValue[i] - value >= 0){
+				TreeValue [i]-=value;
+				float degrees = TreePuck [i].transform.eulerAngles.z + 30 * value;
+				iTween.RotateTo (TreePuck [i], new Vector3 (0f, 0f, degrees), 0.5f * value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+			/// <summary>
+			/// Same cap, dial direction and once-per-call statistics count as AddBrick.
+			/// </summary>
+			public void AddGlass(int i,int value){
+				if (GlassValue [i] < 3) {
+					if (GlassValue [i] + value > 3) {
+						value = 3 - GlassValue [i];
+					}
+
+					GlassValue [i] += value;
+					float degrees = GlassPuck [i].transform.eulerAngles.z + 30 * value;
+					iTween.RotateTo (GlassPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+					PlayerPrefs.SetInt ("Player" + i + "Glass", PlayerPrefs.GetInt ("Player" + i + "Glass") + 1);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+
+			public void RemoveGlass(int i,int value){
+				if(GlassValue[i] - value >= 0){
+					GlassValue [i]-=value;
+					float degrees = GlassPuck [i].transform.eulerAngles.z - 30 * value;
+					iTween.RotateTo (GlassPuck [i], new Vector3 (0f, 0f, degrees), 0.5f*value);
+				}
+				if (CF.Active) {
+					CF.Check ();
+					Debug.Log ("CF CHECK");
+				}
+			}
+
+		/// <summary>
+		/// Converts one batch without checking stock, so callers must first confirm the inputs are
+		/// available, as Update does; otherwise counts can go negative. It also moves no resource
+		/// dial, only the B/G pointers.
+		/// </summary>
+		private void prc_function(int PlayerID, string material1)
+		{
+            Debug.Log("PRC");
+            PlayAudio.PlaySound("produced");
+
+            int i = PlayerID;
+            string material = material1;
+            // Sets color from PlayerID here because an RPC on a remote client arrives without
+            // Update having set it.
+            playerNameColor(PlayerID);
+            if (material == "brick")
+            {
+                BrickValue[i] = BrickValue[i] + 1;
+                BMushValue[i] = BMushValue[i] - 1;
+                BCoalValue[i] = BCoalValue[i] - 1;
+                ClayValue[i] = ClayValue[i] - 1;
+                // B and G count production over the whole game and set the pointer angle
+                // absolutely. Example: 4 bricks gives -120 degrees.
+                B[i] = B[i] + 1;
+                textListSmall.Add(color + PlayerPrefs.GetString("Player" + i + "Name") + "[-] " + Localization.Get("producedBrick"));
+                textListLarge.Add(color + PlayerPrefs.GetString("Player" + i + "Name") + "[-] " + Localization.Get("producedBrick"));
+                // This is the same per-player statistics key that AddBrick increments.
+                PlayerPrefs.SetInt("Player" + i + "Brick", PlayerPrefs.GetInt("Player" + i + "Brick") + 1);
+            }
+            else if (material == "glass")
+            {
+                GlassValue[i] = GlassValue[i] + 1;
+                GMushValue[i] = GMushValue[i] - 1;
+                GCoalValue[i] = GCoalValue[i] - 1;
+                TreeValue[i] = TreeValue[i] - 1;
+                SandValue[i] = SandValue[i] - 1;
+                WaterValue[i] = WaterValue[i] - 1;
+                G[i] = G[i] + 1;
+                textListSmall.Add(color + PlayerPrefs.GetString("Player" + i + "Name") + "[-] " + Localization.Get("producedGlass"));
+                textListLarge.Add(color + PlayerPrefs.GetString("Player" + i + "Name") + "[-] " + Localization.Get("producedGlass"));
+                PlayerPrefs.SetInt("Player" + i + "Glass", PlayerPrefs.GetInt("Player" + i + "Glass") + 1);
+            }
+
+            // Both pointers are refreshed on every call, even the one whose count did not change.
+            iTween.RotateTo(BPointer[i], new Vector3(0f, 0f, (float)((B[i]) * -30f)), 0.5f);
+            iTween.RotateTo(GPointer[i], new Vector3(0f, 0f, (float)((G[i]) * -30f)), 0.5f);
+        }
+
+		/// <summary>
+		/// The RPC entry point, so every client applies the same conversion for PlayerID.
+		/// </summary>
+		[PunRPC]
+		public void prc_multi(int PlayerID, string material1){
+		    
+
+            int i = PlayerID;
+        prc_function(PlayerID,material1);
+        }
+
+		private void playerNameColor(int id) {
+
+				switch (id) {
+				case 1:
+					color = "[4E78AD]";
+					break;
+				case 2:
+					color = "[759A47]";
+					break;
+				case 3:
+					color = "[705D9A]"; 
+					break;
+				case 4:
+					color = "[DC6B57]"; 
+					break;
+				}
+			}
+
+		public void OnPhotonSerializeView(PhotonStream stream, PhotonMessageInfo info)
+		{
+				}
+		}
+		
+/// <summary>
+/// Shows the specialist card (switcher 0) or the building card (switcher 1) as a toggle, plus the
+/// info, bottom and question pop-ups.
+/// </summary>
+public class PopUp : MonoBehaviour {
+	public int switcher;
+	public GameMotor Motor;
+	public ViewSelect VS;
+
+    private BoxCollider pCollider;
+
+    public GameObject Special;
+    public GameObject Building;
+    public GameObject Info;
+	public GameObject Question;
+	public GameObject BInfo;
+
+	public float duration;
+
+	public string Label;
+	public string Content;
+
+	public string Button1;
+	public string Button2;
+
+	public Vector3 LargeScale;
+	public Vector3 SmallScale;
+
+	public UISprite SpecialSprite;
+	public UISprite BuildingSprite;
+
+	public int CardON;
+	public int BCardON;
+
+	public string SpriteName;
+	public string Atlas;
+
+	public bool PP = false;
+    public StatusBar Status;
+	public bool SelectPeriod;
+	public bool ListItem;
+
+    private GameObject SCPU;
+
+	public OriginalCardName OCN;
+	public OriginalCardName oldOCN;
+
+	public string BOCN;
+
+    private GameObject Card;
+    private GameObject BCard;
+	private GameObject Use;
+	private GameObject Back;
+
+	private Transform Panel;
+
+	public ViewSelect View;
+	public string cardtype;
+
+	public BoxCollider Cover3;
+	public BoxCollider Cover2;
+
+	public GameObject VerifyPanel;
+
+	public UILabel InfoTitle;
+	public GameObject InfoContent;
+	public BoxCollider InfoPanel;
+
+	public UILabel QuestionTitle;
+	public UILabel QuestionContent;
+	public UILabel QuestionButton1;
+	public UILabel QuestionButton2;
+
+	public UIAtlas SpecialistCard;
+	public UIAtlas BonusBuilding;
+	public UIAtlas ProcessingBuilding;
+	public UIAtlas ImmediateBuilding;
+
+    // Use this for initialization
+    void Start () {
+        pCollider = GameObject.Find("PopUpCover").GetComponent<BoxCollider>();
+
+		Use = GameObject.Find ("Use!");
+		Back = GameObject.Find ("BackProc");
+
+        // These shared PlayerPrefs flags are reset at load so nothing left from an earlier session
+        // leaks in.
+        PlayerPrefs.SetInt("PopUp", 0);
+        PlayerPrefs.SetInt("Question", -1);
+		PlayerPrefs.SetInt ("ProcessingActive", 0);
+
+		SCPU = GameObject.Find("SpecialCardPopUp");
+		PP = false;
+
+		Panel = GameObject.Find ("PopUpPanel").transform;
+    }
+	
+	// Update is called once per frame
+	void Update () {
+		// PP is a one-frame request, set by PopUpOff. It is cleared even when the current player
+		// is a droid, so a droid's turn never shows the card.
+		if (PP) {
+				if (PlayerPrefs.GetInt ("Player" + Motor.CurrentPlayer + "IsDroid") == 0) {
+					Pop ();
+					}
+				PP = false;
+			}	
+		}
+
+	void OnClick()
+	{
+	}
+
+	public void Pop()
+	{
+		if (switcher == 0) {
+			if (CardON == 0) {
+
+				PlayAudio.PlaySound ("Blop");
+					Debug.Log("aaasdasdasd");
+				View.Slider.value = 0;
+				pCollider.enabled = true;
+				// Instantiate makes a "(Clone)", and AddChild clones that again into
+				// "(Clone)(Clone)". The first copy is destroyed on the next line, and the close
+				// branch searches for both names.
+				Card = NGUITools.AddChild (SCPU.transform.parent.gameObject, (GameObject)Instantiate (Resources.Load ("Specialists/" + OCN.OriginalName)));
+				Destroy (GameObject.Find (OCN.OriginalName+"(Clone)"));
+				Card.transform.position = SCPU.transform.position;
+				Card.transform.localScale = new Vector3 (1.3f, 1.3f, 0f);
+
+				// Only the Label child is kept, so the enlarged copy shows no other child objects.
+				foreach (Transform child in Card.transform) {
+					if (child.transform.name != "Label") {
+						Destroy (child.gameObject);
+					}
+				}
+                if (SelectPeriod)
+                {
+                    VerifyPanel.SetActive(true);
+                }
+                // The collider and SelectCard are removed so clicking the enlarged copy does not
+                // select it like the real card.
+                BoxCollider col = Card.GetComponent<BoxCollider>();
+                Destroy(col);
+
+
+                SelectCard sc = Card.GetComponent<SelectCard>();
+                sc.enabled = false;
+
+
+                if (SelectPeriod && !Motor.TwoPlayerMode) {
+					ReadyButton RB = GameObject.Find ("SelectCardReady").GetComponent<ReadyButton> ();
+					if (Motor.OnePlayerMode && Motor.OnePlayerCardNumber > 2) {
+
+						Cover2.enabled = true;
+                        RB.RBstatus = true;
+                        StartCoroutine(RB.ReadyFunction());
+					} else {
+                            Debug.Log("F1");
+                        RB.ChangeButton (true,this.gameObject.name);
+					}
+				}
+				CardON = 1;
+
+			} else {
+
+                pCollider.enabled = false;
+
+                Card.transform.localScale = new Vector3(0f, 0f, 0f);
+				VerifyPanel.SetActive (false);
+				Debug.Log (OCN.OriginalName+"(Clone)(Clone)");
+					Destroy (GameObject.Find(OCN.OriginalName+"(Clone)"));
+					Destroy (GameObject.Find(OCN.OriginalName+"(Clone)(Clone)"));
+				ReadyButton RB = GameObject.Find ("SelectCardReady").GetComponent<ReadyButton> ();
+				  if (SelectPeriod && RB.pressed == false) {
+						if (Motor.OnePlayerMode) {
+							if (Motor.OnePlayerCardNumber == 2) { 
+							RB.ChangeButton (false,this.gameObject.name);
+							}	
+						}
+						else {
+                            Debug.Log("F2");
+                            RB.ChangeButton (false,this.gameObject.name);
+						}
+					}
+                    
+					Destroy (Card);
+					CardON = 0;
+				}
+		}
+		// A null BOCN skips the building pop-up entirely. Closing it sets BOCN back to null, so a
+		// new name must be set before the pop-up can reopen.
+		if (switcher == 1 && BOCN != null) {
+
+			if (BCardON == 0) {
+					PlayAudio.PlaySound ("Blop");
+
+				pCollider.enabled = true;		
+
+					Debug.Log("" +cardtype+"s/" + BOCN);
+				// The Resources path is cardtype plus "s/" plus BOCN, so cardtype must match a
+				// resource folder name without its trailing s.
+				BCard = NGUITools.AddChild (SCPU.transform.parent.gameObject, (GameObject)Instantiate (Resources.Load (cardtype+"s/" + BOCN)));
+
+                    BCard.transform.position = SCPU.transform.position;
+				BCard.transform.localScale = new Vector3 (2f, 2f, 0f);
+
+				Transform child = GameObject.Find(BOCN + "(Clone)(Clone)").transform;
+
+				// Children are scaled up after a short delay so that AddChild has finished setting
+				// up the hierarchy first.
+				StartCoroutine(LargeContents(child));
+				BCardON = 1;
+
+  				Destroy (GameObject.Find (BOCN+"(Clone)"));                
+
+					int Construction = PlayerPrefs.GetInt ("Construction");
+
+					if(ListItem){
+						Use.transform.localScale=new Vector3(1f,1f,0f);
+						Back.transform.localScale=new Vector3(1f,1f,0f);
+					} 
+					ListItem = false;
+
+					// Specialist cards are hidden while a building is shown, and OCN is saved so
+					// that closing the building can restore it.
+					foreach(Transform child2 in Panel){
+						if(child2.gameObject.tag == "SpecialistCard"){
+							child2.transform.localScale = new Vector3(0f,0f,0f);
+							oldOCN = OCN;
+						}
+					}
+			} else {
+					if(VS.Slider.value > 0.29f && VS.Slider.value < 0.4f && PlayerPrefs.GetInt("Construction") == 1){
+						StartCoroutine(Status.Activate("ChooseBuilding",string.Empty,0));
+					}
+				pCollider.enabled = false;
+				BCard.transform.localScale = new Vector3(0f, 0f, 0f);
+
+				Destroy(BCard);
+				Destroy(GameObject.Find(BCard.name));
+				Destroy (GameObject.Find(BOCN+"(Clone)(Clone)").transform);
+				Destroy (GameObject.Find(BOCN+"(Clone)"));
+				Use.transform.localScale=new Vector3(0f,0f,0f);
+				Back.transform.localScale=new Vector3(0f,0f,0f);
+					BCardON = 0;
+					BOCN = null;
+
+					// On closing, specialist cards are only shown again when processing is not
+					// active, and switcher goes back to 0 for the specialist view.
+					foreach(Transform child3 in Panel){
+						if(child3.gameObject.tag == "SpecialistCard"){
+							Debug.Log("child SpecialistCard");
+							if(PlayerPrefs.GetInt("ProcessingActive") == 0){
+								child3.transform.localScale = new Vector3(1.3f,1.3f,0f);	
+							}
+							OCN = oldOCN;
+							switcher = 0;
+						}
+					}
+		}
+		}
+	}
+
+	public void InfoPopUp(string Title, GameObject Content){
+		PlayAudio.PlaySound ("papyrus");
+		Debug.Log("INFO POPUP");
+		InfoPanel.enabled = true;
+		InfoTitle.text = Title;
+		InfoContent = Content;
+		InfoContent.SetActive(true);
+		TweenScale.Begin(Info,duration,LargeScale);
+	}
+
+	public void InfoPopUpString(string Title, string Content){
+		PlayAudio.PlaySound ("papyrus");
+		Debug.Log("INFO POPUP");
+		InfoPanel.enabled = true;
+		InfoTitle.text = Title;
+		InfoContent.GetComponent<UILabel>().text = Content;
+		InfoContent.SetActive(true);
+		TweenScale.Begin(Info,duration,LargeScale);
+	}
+
+	public IEnumerator BottomInfo(string text){
+		Debug.Log(text);
+		UILabel Content = GameObject.Find("BottomContent").GetComponent<UILabel>();
+		Content.text = text;
+		TweenScale.Begin(BInfo,duration,LargeScale);
+		yield return new WaitForSeconds(3f);
+		TweenScale.Begin(BInfo,duration,SmallScale);
+	}
+
+	public void QuestionPopUp(string Title, string Content, string Button1, string Button2)
+	{
+		QuestionTitle.text = Title;
+		QuestionContent.text = Content;
+		QuestionButton1.text = Button1;
+		QuestionButton2.text = Button2;
+		TweenScale.Begin(Question,duration,LargeScale);
+		// Pauses the game, so the coroutines here that use WaitForSeconds also stop until
+		// timeScale is restored elsewhere.
+		Time.timeScale = 0f;
+	}
+
+	IEnumerator LargeContents(Transform Obj){
+		yield return new WaitForSeconds (0.03f);
+		if(Obj.childCount != 0){
+			foreach(Transform child in Obj){
+				child.localScale = new Vector3(1f,1f,0f);
+			}
+		}
+
+	}
+}
