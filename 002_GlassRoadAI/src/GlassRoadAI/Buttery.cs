@@ -19,8 +19,9 @@ namespace GlassRoadAI
         {
             GameState child = GameState.getInstance(gs);
             child.performedActions.Add(abilityAbbr + ":" + this.GetType().ToString().Split('.')[1]);
-            child.player.wheels.glassWheel.gain(Goods.FOOD, 3);
-            child.player.wheels.brickWheel.gain(Goods.FOOD, 3);
+            child.player.wheels.glassWheel.gain(GlassWheel.FOOD, 3);
+            child.player.wheels.brickWheel.gain(BrickWheel.FOOD, 3);
+            child.performedActions[child.performedActions.Count - 1] += ":gai:glw:foo:3:gai:brw:foo:3";
             dest.Add(child);
         }
     }

@@ -7,7 +7,7 @@ namespace GlassRoadAI
     /// One node of the move search. It holds a player, a board, the turn counters, and the best
     /// child found.
     /// </summary>
-    public class GameState
+    public partial class GameState
     {
         public Player player;
         public BuildingBoard buildingBoard = new BuildingBoard();

@@ -6,7 +6,7 @@ namespace GlassRoadAI
     /// Count per good, indexed by the constants below. Indices 0 to 7 are wheel goods and 8 to 11
     /// are landscape tiles.
     /// </summary>
-    public class Goods
+    public partial class Goods
     {
         // Wheel goods START
         public const int GLASS = 0;

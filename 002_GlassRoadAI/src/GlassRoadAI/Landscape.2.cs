@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace GlassRoadAI
 {
-    public class Landscape
+    public partial class Landscape
     {
         public GameState gs;
         /// <summary>

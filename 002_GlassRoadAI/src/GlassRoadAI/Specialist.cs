@@ -163,11 +163,11 @@ namespace GlassRoadAI
                     Building building = gs.buildingBoard.buildings[row, column];
                     if (building == null)
                         continue;
-                    if (!gs.player.checkCost(building.cost))
-                        continue;
                     GameState newState = GameState.getInstance(gs);
                     if (needToPay(gs) == true)
                         pay(newState);
+                    if (!newState.player.checkCost(building.cost))
+                        continue;
 
                     newState.performedActions.Add("spa:" + (ability + 1));
 

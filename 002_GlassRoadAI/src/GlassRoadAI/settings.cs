@@ -3,7 +3,7 @@ namespace GlassRoadAI
     /// <summary>
     /// Global tuning values shared by the game state and the search.
     /// </summary>
-    public class Settings
+    public partial class Settings
     {
         public static int lsHeight = 5;
         public static int lsWidth = 4;

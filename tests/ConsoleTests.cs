@@ -1,0 +1,45 @@
+using System;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+public class ConsoleTests
+{
+    static string[] RunCapturingOutput(Action run)
+    {
+        TextWriter original = Console.Out;
+        StringWriter output = new StringWriter();
+        Console.SetOut(output);
+        try
+        {
+            run();
+        }
+        finally
+        {
+            Console.SetOut(original);
+        }
+        return output.ToString().Split('\n').Select(l => l.TrimEnd('\r')).ToArray();
+    }
+
+    [Fact]
+    public void AIConsolePlaysOneGameToTheLastRoundAndScoresTheFinalState()
+    {
+        GlassRoadAI.Settings.simulationDuration = 0.02f;
+        float points = 0f;
+        string[] lines = RunCapturingOutput(() => points = GlassRoadAI.main.runSimulation(GC.GetTotalMemory(false)));
+
+        string lastStep = lines.Last(l => l.StartsWith("nodes:"));
+        Assert.Contains(" R:" + GlassRoadAI.Settings.gameRounds + " ", lastStep);
+        Assert.Contains(lines, l => l.StartsWith("VALUE: ") && l.EndsWith(" POINTS: " + points));
+        Assert.True(points > 0f);
+    }
+
+    [Fact]
+    public void QuickSortPrintsItsArraySorted()
+    {
+        var entry = System.Reflection.Assembly.Load("QuickSort").EntryPoint;
+        string[] lines = RunCapturingOutput(() => entry.Invoke(null, new object[] { new string[0] }));
+
+        Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9" }, lines.Skip(1).Take(9).ToArray());
+    }
+}
