@@ -13,7 +13,7 @@ public class CommandProcessing : Photon.MonoBehaviour
     public string[,] StartBuildings = new string[,]{
 	{ "ForestHut", "Glassworks" },
 	{ "GlassmakersVillage", "ArtistsColony" },
-	{ "HouseOfTheBrotherhood", "MasionsGuild" }
+	{ "HouseOfTheBrotherhood", "MasonsGuild" }
 	};
   public string[,] Buildings = new string[,]{
 	{ "BoardingHouse", "BuildersHut", "BuildingFirm", "CarvingWorkshop", "CharcoalKiln", "ClayBasin", "ClayPit", "ColonizationHouse", "Cooperage", "DistrictOffices", "Farmstead", "ForestersHut", "HardwareStore", "Inn", "Joinery", "Kiln", "Office", "PotashManufacturer", "ReedHut", "RoofingCompany", "SandFactory", "SandPit", "SandProducer", "SandScreeningPlant", "SandstoneFactory", "Sawmill", "ShinglesManufacturer", "SoupKitchen", "Spa", "SwampHut", "TreeNursery"},
@@ -1322,7 +1322,7 @@ public class CommandProcessing : Photon.MonoBehaviour
                     gai.SupplierTarget = "Water";
                     break;
                 case "woo":
-                    gai.SupplierTarget = "Wood";
+                    gai.SupplierTarget = "Tree";
                     break;
             }
             gai.gai();

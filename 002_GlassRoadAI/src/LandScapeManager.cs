@@ -1253,7 +1253,7 @@ public class LandScapeManager : MonoBehaviour {
 			
 			case 2:
 			foreach(Transform child in BonusList.transform){
-				if(child.name == "BortherhoodOfTheMasons"){
+				if(child.name == "BrotherhoodOfTheMasons"){
 		           Destroy(child.gameObject);
 				}
 			}

@@ -230,10 +230,10 @@ public class Player1 : MonoBehaviour {
 		// passed to the simulation as FORCED.
 		if (GM.CardFunctions == 2) {
 			UnityEngine.Debug.Log("JUST_PLAYED");
-			gs.player.currentSpecialistState = GlassRoadAI.SpecialistState.JUST_PLAYED;
+			gs.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.JUST_PLAYED;
 		} else {
 			UnityEngine.Debug.Log("FORCED");
-			gs.player.currentSpecialistState = GlassRoadAI.SpecialistState.FORCED;
+			gs.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.FORCED;
 		}
 		// Start AI
 		GlassRoadAI.Simulation sp = new GlassRoadAI.Simulation();

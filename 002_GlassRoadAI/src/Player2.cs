@@ -226,10 +226,10 @@ public class Player2 : MonoBehaviour {
 		// Only a CardFunctions value of 2 gives JUST_PLAYED. Anything else gives FORCED.
 		if (GM.CardFunctions == 2) {
 			UnityEngine.Debug.Log("JUST_PLAYED");
-			gs.player.currentSpecialistState = GlassRoadAI.SpecialistState.JUST_PLAYED;
+			gs.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.JUST_PLAYED;
 		} else {
 			UnityEngine.Debug.Log("FORCED");
-			gs.player.currentSpecialistState = GlassRoadAI.SpecialistState.FORCED;
+			gs.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.FORCED;
 		}
 		// Start AI
 		GlassRoadAI.Simulation sp = new GlassRoadAI.Simulation();

@@ -215,10 +215,10 @@ public class Player3 : MonoBehaviour {
 		// A value of 2 means JUST_PLAYED. All other values are treated as FORCED.
 		if (GM.CardFunctions == 2) {
 			UnityEngine.Debug.Log("JUST_PLAYED");
-			gs.player.currentSpecialistState = GlassRoadAI.SpecialistState.JUST_PLAYED;
+			gs.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.JUST_PLAYED;
 		} else {
 			UnityEngine.Debug.Log("FORCED");
-			gs.player.currentSpecialistState = GlassRoadAI.SpecialistState.FORCED;
+			gs.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.FORCED;
 		}
 		// Start AI
 		GlassRoadAI.Simulation sp = new GlassRoadAI.Simulation();

@@ -32,7 +32,7 @@ public class StatusBar : MonoBehaviour
     }
 
 
-    public IEnumerator Activate(string target,string Text,int Delay)
+    public IEnumerator Activate(string target,string Text = "",int Delay = 0)
     {
         Debug.Log(GM.CurrentPlayer);
         // Messages for an AI player are skipped, except the AITurn notice.
