@@ -5,74 +5,36 @@ using UnityEngine;
 
 public class UIWidget : MonoBehaviour
 {
-	[SerializeField] Color mColor = Color.white;
-	[SerializeField] int mDepth;
-	[SerializeField] int mWidth = 100;
-	[SerializeField] int mHeight = 100;
-
-	public Color color
-	{
-		get { return mColor; }
-		set { mColor = value; }
-	}
-	public int depth
-	{
-		get { return mDepth; }
-		set { mDepth = value; }
-	}
-	public int width
-	{
-		get { return mWidth; }
-		set { mWidth = value; }
-	}
-	public int height
-	{
-		get { return mHeight; }
-		set { mHeight = value; }
-	}
+	public Color color = Color.white;
+	public int depth;
+	public int width = 100;
+	public int height = 100;
 
 	public void SetDimensions(int w, int h)
 	{
-		mWidth = w;
-		mHeight = h;
+		width = w;
+		height = h;
 	}
 }
 
 public class UISprite : UIWidget
 {
-	[SerializeField] string mSpriteName = "";
-	[SerializeField] UIAtlas mAtlas;
-
-	public string spriteName
-	{
-		get { return mSpriteName; }
-		set { mSpriteName = value; }
-	}
-	public UIAtlas atlas
-	{
-		get { return mAtlas; }
-		set { mAtlas = value; }
-	}
+	public string spriteName = "";
+	public UIAtlas atlas;
 }
 
 public class UI2DSprite : UIWidget { }
 
 public class UILabel : UIWidget
 {
-	[SerializeField] string mText = "";
-
-	public string text
-	{
-		get { return mText; }
-		set { mText = value; }
-	}
+	public string text = "";
 }
 
 public class UIPanel : MonoBehaviour
 {
 	[SerializeField] float mAlpha = 1f;
-	[SerializeField] int mDepth;
-	[SerializeField] Vector2 mClipOffset;
+	public int depth;
+	public Vector2 clipOffset;
 
 	// Kept between 0 and 1, as NGUI does.
 	public float alpha
@@ -80,28 +42,16 @@ public class UIPanel : MonoBehaviour
 		get { return mAlpha; }
 		set { mAlpha = value < 0f ? 0f : value > 1f ? 1f : value; }
 	}
-	public int depth
-	{
-		get { return mDepth; }
-		set { mDepth = value; }
-	}
-	public Vector2 clipOffset
-	{
-		get { return mClipOffset; }
-		set { mClipOffset = value; }
-	}
 }
 
 public class UITextList : MonoBehaviour
 {
 	public UILabel textLabel;
 
-	readonly List<string> mLines = new List<string>();
-
 	// Every line added so far, oldest first (for the host to read; nothing is rendered).
-	public List<string> lines { get { return mLines; } }
+	public List<string> lines = new List<string>();
 
-	public void Add(string text) { mLines.Add(text); }
+	public void Add(string text) { lines.Add(text); }
 }
 
 public class UIGrid : MonoBehaviour
@@ -153,13 +103,7 @@ public class UIDragObject : MonoBehaviour
 
 public class UISpriteAnimation : MonoBehaviour
 {
-	[SerializeField] string mPrefix = "";
-
-	public string namePrefix
-	{
-		get { return mPrefix; }
-		set { mPrefix = value; }
-	}
+	public string namePrefix = "";
 }
 
 public class UI2DSpriteAnimation : MonoBehaviour { }

@@ -106,7 +106,7 @@ public class GameRuleTests
     }
 
     [Fact]
-    public void CheckFinancialGreysAnOfferCardThePlayerCannotPay()
+    public void CheckFinancialGreysAnOfferCardThePlayerCannotPayUntilAGainLetsThemPay()
     {
         var (_, PRM, rows) = Scene();
         GameObject card = new GameObject("Kiln");
@@ -120,19 +120,6 @@ public class GameRuleTests
 
         Assert.Equal(Color.gray, sprite.color);
         Assert.Equal(0, PRM.CF.VSelect.tdby);
-    }
-
-    [Fact]
-    public void AGainThatLetsThePlayerPayShowsTheOfferCardAgain()
-    {
-        var (_, PRM, rows) = Scene();
-        GameObject card = new GameObject("Kiln");
-        card.transform.parent = rows[0].transform;
-        card.AddComponent<SelectBuildingCard>().Clay = 2;
-        UISprite sprite = card.AddComponent<UISprite>();
-        PRM.ClayValue[1] = 1;
-        PRM.CF.Active = true;
-        PRM.CF.Check();
 
         PRM.AddClay(1, 1);
 
