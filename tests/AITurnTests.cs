@@ -1,0 +1,21 @@
+using System.Linq;
+using Xunit;
+
+public class AITurnTests
+{
+    // The AI-turn job through DataBase.PlayerUpdate, on the scene the example builds.
+    [Fact]
+    public void AnAISeatChoosesFiveSpecialistsThenPlaysOneOfItsHand()
+    {
+        string[] reh = Program.AITurn(true).Split(':');
+        Assert.Equal("reh", reh[0]);
+        Assert.Equal(5, reh.Length - 1);
+        Assert.All(reh.Skip(1), card => Assert.Contains(card, GlassRoadAI.Specialist.specialistNames));
+
+        string[] chs = Program.AITurn(false).Split(':');
+        Assert.Equal(2, chs.Length);
+        Assert.Equal("chs", chs[0]);
+        Assert.Contains(chs[1], Program.Hand);
+        Assert.NotEqual("Eaten", chs[1]);
+    }
+}
