@@ -852,22 +852,22 @@ namespace UnityEngine
 		static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
 		{
 			for (Type t = from.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-				CopyFieldsOfType(t, from, to, map, 0);
+				CopyFieldsOfType(t, from, to, map);
 		}
 
-		static void CopyFieldsOfType(Type t, object from, object to, Dictionary<Object, Object> map, int depth)
+		static void CopyFieldsOfType(Type t, object from, object to, Dictionary<Object, Object> map)
 		{
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
 				if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0 || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false)))
 					continue;
 				object value;
-				if (TryCopy(f.GetValue(from), f.FieldType, map, depth, out value))
+				if (TryCopy(f.GetValue(from), f.FieldType, map, out value))
 					f.SetValue(to, value);
 			}
 		}
 
-		static bool TryCopy(object value, Type type, Dictionary<Object, Object> map, int depth, out object copy)
+		static bool TryCopy(object value, Type type, Dictionary<Object, Object> map, out object copy)
 		{
 			copy = value;
 			if (typeof(Object).IsAssignableFrom(type))
@@ -888,7 +888,7 @@ namespace UnityEngine
 				for (int i = 0; i < src.Length; i++)
 				{
 					object e;
-					TryCopy(src.GetValue(i), type.GetElementType(), map, depth, out e);
+					TryCopy(src.GetValue(i), type.GetElementType(), map, out e);
 					dst.SetValue(e, i);
 				}
 				copy = dst;
@@ -902,19 +902,9 @@ namespace UnityEngine
 				foreach (object item in (IList)value)
 				{
 					object e;
-					TryCopy(item, type.GetGenericArguments()[0], map, depth, out e);
+					TryCopy(item, type.GetGenericArguments()[0], map, out e);
 					dst.Add(e);
 				}
-				copy = dst;
-				return true;
-			}
-			if (IsSerializableClass(type) && depth < 7)
-			{
-				if (value == null)
-					return true;
-				object dst = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
-				for (Type t = type; t != null && t != typeof(object); t = t.BaseType)
-					CopyFieldsOfType(t, value, dst, map, depth + 1);
 				copy = dst;
 				return true;
 			}
@@ -924,13 +914,7 @@ namespace UnityEngine
 		static bool IsElementType(Type t)
 		{
 			return !t.IsArray && !(t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
-				&& (typeof(Object).IsAssignableFrom(t) || t.IsValueType || t == typeof(string) || IsSerializableClass(t));
-		}
-
-		static bool IsSerializableClass(Type t)
-		{
-			return t.IsClass && !t.IsAbstract && t.IsDefined(typeof(SerializableAttribute), false)
-				&& !typeof(Object).IsAssignableFrom(t) && !(t.Namespace ?? "").StartsWith("System");
+				&& (typeof(Object).IsAssignableFrom(t) || t.IsValueType || t == typeof(string));
 		}
 	}
 
