@@ -18,4 +18,15 @@ public class AITurnTests
         Assert.Contains(chs[1], Program.Hand);
         Assert.NotEqual("Eaten", chs[1]);
     }
+
+    // A four-player game's turn after a three-player one: the search reuses the pooled states of
+    // the narrower board.
+    [Fact]
+    public void AnAITurnOnTheWiderBoardOfFourPlayersFollowsOneOfThree()
+    {
+        GlassRoadAI.GameState.freeInstances.Clear();
+        Program.AITurn(true, 3);
+
+        Assert.StartsWith("reh:", Program.AITurn(true, 4));
+    }
 }

@@ -18,13 +18,13 @@ public static class Program
     }
 
     // Builds the scene, plays the seat's turn and returns the command CommandProcessing got.
-    public static string AITurn(bool emptyHand)
+    public static string AITurn(bool emptyHand, int players = 3)
     {
         Application.LoadLevel("MainScene");
         MonoBehaviour.AdvanceFrame();
         PlayerPrefs.DeleteAll();
-        PlayerPrefs.SetInt("NumberOfPlayers", 3);
-        for (int n = 1; n <= 3; n++)
+        PlayerPrefs.SetInt("NumberOfPlayers", players);
+        for (int n = 1; n <= players; n++)
             PlayerPrefs.SetInt("Player" + n + "IsDroid", n == Seat ? 1 : 0);
         PlayerPrefs.SetFloat("AI" + Seat + "SimulationDuration", 0.2f);
 
@@ -32,7 +32,7 @@ public static class Program
         // missing (logged, as Unity does); the fields this turn reads are set as the scene and
         // Awake would have set them.
         GameMotor GM = new GameObject("GameMOTOR").AddComponent<GameMotor>();
-        GM.NumberOfPlayers = 3;
+        GM.NumberOfPlayers = players;
         GM.CurrentPlayer = Seat;
         GM.Round = 1;
         GM.SelectPeriod = true;

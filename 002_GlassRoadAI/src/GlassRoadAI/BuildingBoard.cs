@@ -25,8 +25,7 @@ namespace GlassRoadAI
         }
 
         /// <summary>
-        /// Sized from Settings. copy loops over the same constants, so both boards must have
-        /// matching dimensions.
+        /// Sized from Settings; copy takes the size of the board it copies.
         /// </summary>
         public Building[,] buildings = new Building[Settings.bbHeight, Settings.bbWidth];
         public List<Building> processingBuildingStack = new List<Building>();
@@ -52,13 +51,7 @@ namespace GlassRoadAI
         /// </summary>
         public void copy(BuildingBoard b)
         {
-            for (int r = 0; r < Settings.bbHeight; r++)
-            {
-                for (int c = 0; c < Settings.bbWidth; c++)
-                {
-                    buildings[r, c] = b.buildings[r, c];
-                }
-            }
+            buildings = (Building[,])b.buildings.Clone();
             processingBuildingStack = new List<Building>(b.processingBuildingStack);
             immediateBuildingStack = new List<Building>(b.immediateBuildingStack);
             bonusBuildingStack = new List<Building>(b.bonusBuildingStack);
