@@ -1251,8 +1251,8 @@ public class GameMotor : MonoBehaviour
 			    textListSmall.Add(Localization.Get("putDevice"));
 			}
 		}
-		// Blocks until other code clears "putDownMessege", which keeps the next player from seeing
-		// the card before taking the device.
+		// Blocks until the message's HandOverButton clears "putDownMessege", which keeps the next
+		// player from seeing the card before taking the device.
 		while(PlayerPrefs.GetInt("putDownMessege")==1)
 		{
 			yield return null;

@@ -203,7 +203,7 @@ public class GameMotor_Multi : MonoBehaviour
                     if (RoundCount == 4)
                     {
                         PlayerRawMaterials getPRM = GameObject.Find("PlayerRawMaterialManager").GetComponent<PlayerRawMaterials>();
-                        GM.DeleteOldCards();
+                        StartCoroutine(GM.DeleteOldCards());
                         Debug.Log("FINISH MULTI");
                         StartCoroutine(Status.Activate("Finish", string.Empty, 0));
                         Finish = true;
@@ -213,7 +213,7 @@ public class GameMotor_Multi : MonoBehaviour
                     {
                         RoundCount++;
                         Debug.Log("NEXT ROUND");
-                        GM.DeleteOldCards();
+                        StartCoroutine(GM.DeleteOldCards());
                         GM.DeleteHand();
                         GM.nextRound("MultiGM");
                         CurrentPlayer = 0;

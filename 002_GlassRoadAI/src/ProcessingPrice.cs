@@ -370,6 +370,7 @@ public class ProcessingPrice : MonoBehaviour
             {
                 yield return null;
             }
+            PlayerPrefs.SetInt("DeletePrivateOffer", 0);
             // The flags are cleared before canCallFunction is set, so Update's next pass takes the
             // payment branch and does not restart deletion.
             DistrictOffices = false;

@@ -80,7 +80,7 @@ public class ScrollAnimation : MonoBehaviour
         Debug.Log(gameObject.name);
     }
 
-    private void OnMouseUp()
+    public void OnMouseUp()
     {
         //if it is rule book
         if (isRuleBook)

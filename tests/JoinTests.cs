@@ -1,0 +1,136 @@
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using Xunit;
+
+// The joins between the scripts, on a fresh scene of the objects each one finds.
+public class JoinTests
+{
+    static T Make<T>(string name) where T : Component => new GameObject(name).AddComponent<T>();
+
+    static void NewScene(string level)
+    {
+        Application.LoadLevel(level);
+        MonoBehaviour.AdvanceFrame();
+        PlayerPrefs.DeleteAll();
+        PlayerPrefs.SetInt("NumberOfPlayers", 2);
+        PlayerPrefs.SetInt("CurrentPlayer", 1);
+        Time.timeScale = 1;
+    }
+
+    static object Send(object script, string message) =>
+        script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(script, null);
+
+    static void Wait(float seconds)
+    {
+        for (float t = 0; t < seconds; t += 0.1f)
+            MonoBehaviour.AdvanceFrame(0.1f);
+    }
+
+    [Fact]
+    public void PassAndPlayGoesOnOnceTheHandOverMessageIsClosed()
+    {
+        NewScene("MainScene");
+        Make<FadeInOut>("FadePanel").Panel = Make<UIPanel>("Fade");
+        PlayAudio audio = Make<PlayAudio>("PlayAudio");
+        (audio.clips, audio.sound) = (new AudioClip[0], audio.gameObject.AddComponent<AudioSource>());
+        Make<ViewSelect>("ViewSelect");
+        BoxCollider cover = Make<BoxCollider>("Cover4");
+        SpecialistBar bar = Make<SpecialistBar>("SpecialistBar");
+        bar.Targets = new[] { Make<UIPanel>("PutDown").gameObject };
+        GameMotor GM = Make<GameMotor>("GameMOTOR");
+        Send(bar, "Start");
+        (GM.CurrentPlayer, GM.PassAndPlay, GM.textListSmall) = (1, true, GM.gameObject.AddComponent<UITextList>());
+
+        GM.StartCoroutine(GM.CheckCards());
+        Wait(2);
+        Assert.True(cover.enabled);
+        Assert.False(GM.Check);
+
+        Send(Make<HandOverButton>("Ok"), "OnClick");
+        Wait(2);
+
+        Assert.False(cover.enabled);
+        Assert.True(GM.Check);
+    }
+
+    [Fact]
+    public void AfterAnOfficeDiscardAPrivateOfferCanBeBoughtAgain()
+    {
+        NewScene("MainScene");
+        GameMotor GM = Make<GameMotor>("GameMOTOR");
+        PlayerRawMaterials PRM = Make<PlayerRawMaterials>("PlayerRawMaterialManager");
+        foreach (string name in new[] { "BrickSwitcher", "GlassSwitcher" })
+            Make<BoxCollider>("Box").transform.parent = Make<UIPanel>(name).transform;
+        Make<Pay>("Pay"); Make<UITextList>("ChatArea"); Make<UITextListLarge>("LargeLogWindow"); Make<LandScapeManager>("LandScapeManager");
+        Make<UISlider>("ViewSlider"); Make<UISprite>("DeductMaterialSprite"); Make<UILabel>("DeductAmount"); Make<BoxCollider>("Cover");
+        BuyBuilding buy = Make<BuyBuilding>("Buy!");
+        Make<CommandProcessing>("CommandProcessing"); Make<PopUp>("PopUpManager"); Make<DeletePrivateOffer>("DeletePrivate");
+        StatusBar status = Make<StatusBar>("StatusBar");
+        (status.GM, status.Label, status.Targets, status.Cancels) = (GM, status.gameObject.AddComponent<UILabel>(), new GameObject[0], new GameObject[0]);
+        status.CancelBar = Make<UIPanel>("CancelBar");
+        Make<CancelButton>("Cancel!").transform.parent = status.CancelBar.transform;
+        new GameObject("PrivateTab");
+        UIGrid[] privates = new[] { "Process", "Immediate", "Bonus" }.Select(row => Make<UIGrid>("P1_Private_" + row)).ToArray();
+        SelectBuildingCard[] offers = new[] { "Kiln", "Shed" }.Select(Make<SelectBuildingCard>).ToArray();
+        foreach (SelectBuildingCard offer in offers)
+        {
+            offer.transform.parent = privates[1].transform;
+            Send(offer, "Start");
+        }
+        ProcessingPrice office = Make<ProcessingPrice>("Office");
+        office.transform.parent = Make<UIGrid>("ProcessingList1").transform;
+        Send(office, "Start");
+        (office.Office, office.Selected) = (true, true);
+
+        Send(office, "Update");
+        Wait(0.5f);
+        Assert.Equal(1, PlayerPrefs.GetInt("DeletePrivateOffer"));
+        offers[0].Delete();
+        Wait(0.5f);
+        PlayerPrefs.SetInt("Construction", 1);
+        offers[1].StartCoroutine((System.Collections.IEnumerator)Send(offers[1], "OnClick"));
+        Wait(0.5f);
+
+        Assert.Same(offers[1], buy.SBC);
+    }
+
+    [Fact]
+    public void ASwipeTurnsTheHowToPagesWithinTheModesPages()
+    {
+        NewScene("menu");
+        foreach (string arrow in new[] { "ht forward", "ht backward" })
+            Make<SpriteRenderer>(arrow).gameObject.AddComponent<BoxCollider2D>();
+        new GameObject("ht back");
+        RectTransform panel = Make<RectTransform>("ht Panel");
+        panel.gameObject.AddComponent<UnityEngine.UI.ScrollRect>();
+        Swipe swipe = panel.gameObject.AddComponent<Swipe>();
+        for (int page = 0; page < 4; page++)
+            Make<RectTransform>("page " + page).SetParent(panel);
+        ScrollAnimation forward = GameObject.Find("ht forward").AddComponent<ScrollAnimation>();
+        ScrollAnimation backward = GameObject.Find("ht backward").AddComponent<ScrollAnimation>();
+        (forward.isForward, forward.pair, backward.pair) = (true, backward, forward);
+        (forward.cover, backward.cover) = (new GameObject("cover"), new GameObject("cover"));
+        // As LoadBuildingCards sets them: the building cards' pages 0 to 3.
+        (swipe.isBuildingCards, forward.isBuildingCards, backward.isBuildingCards) = (true, true, true);
+
+        void Drag(float x, float y)
+        {
+            swipe.OnDrag(new PointerEventData { delta = new Vector2(x / 2, y / 2) });
+            swipe.OnDrag(new PointerEventData { delta = new Vector2(x / 2, y / 2) });
+            swipe.OnEndDrag(new PointerEventData());
+            Wait(1.1f);
+        }
+
+        Drag(50, 0);
+        Assert.Equal(0, swipe.counter);
+        for (int page = 1; page <= 4; page++)
+            Drag(-50, 10);
+        Assert.Equal(new[] { 3, 3, 3 }, new[] { swipe.counter, forward.counter, backward.counter });
+        Drag(10, -50);
+        Assert.Equal(3, swipe.counter);
+        Drag(50, 0);
+        Assert.Equal(new[] { 2, 2, 2 }, new[] { swipe.counter, forward.counter, backward.counter });
+    }
+}
