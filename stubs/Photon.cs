@@ -1,7 +1,9 @@
 // Stand-in for Photon Unity Networking (PUN classic, the [PunRPC] era), not PUN itself:
 // only the members this project calls, written from their callers. There is no game server:
-// the player sits alone in an offline room, so an RPC reaches this player's own objects or nobody.
+// the rooms are made and joined in this one process, the player is alone in them, and an RPC
+// reaches this player's own objects or nobody.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 
@@ -35,11 +37,14 @@ public class PhotonPlayer
 	}
 }
 
-public class RoomInfo { }
+public class RoomInfo
+{
+	public string name { get; protected set; }
+	public int playerCount { get; internal set; }
+}
 
 public class Room : RoomInfo
 {
-	public string name { get; private set; }
 	public bool visible { get; set; }
 	public bool open { get; set; }
 
@@ -49,7 +54,9 @@ public class Room : RoomInfo
 public static class PhotonNetwork
 {
 	static readonly PhotonPlayer s_Player = new PhotonPlayer(1, "");
-	static readonly Room s_Room = new Room("offline room");
+	static readonly List<Room> s_Rooms = new List<Room>();
+	static Room s_Room;
+	static bool s_Connected;
 
 	// This player, ID 1.
 	public static PhotonPlayer player { get { return s_Player; } }
@@ -60,10 +67,43 @@ public static class PhotonNetwork
 		set { s_Player.name = value; }
 	}
 
+	// The room this player is in, or null.
 	public static Room room { get { return s_Room; } }
 
-	// No server to list rooms from.
-	public static RoomInfo[] GetRoomList() { return new RoomInfo[0]; }
+	// Connects to the lobby of this process at once.
+	public static bool ConnectUsingSettings(string gameVersion)
+	{
+		s_Connected = true;
+		return true;
+	}
+
+	// The rooms made in this process, once connected.
+	public static RoomInfo[] GetRoomList() { return s_Connected ? s_Rooms.ToArray() : new RoomInfo[0]; }
+
+	// Makes a room of a new name and joins it.
+	public static bool CreateRoom(string roomName)
+	{
+		if (!s_Connected || s_Rooms.Exists(r => r.name == roomName))
+			return false;
+		s_Rooms.Add(new Room(roomName));
+		return JoinRoom(roomName);
+	}
+
+	// Joins a listed room, leaving the one this player is in.
+	public static bool JoinRoom(string roomName)
+	{
+		Room joined = s_Connected ? s_Rooms.Find(r => r.name == roomName) : null;
+		if (joined == null)
+			return false;
+		if (joined != s_Room)
+		{
+			if (s_Room != null)
+				s_Room.playerCount--;
+			joined.playerCount++;
+			s_Room = joined;
+		}
+		return true;
+	}
 }
 
 public class PhotonView : Photon.MonoBehaviour

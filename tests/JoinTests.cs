@@ -133,4 +133,66 @@ public class JoinTests
         Drag(50, 0);
         Assert.Equal(new[] { 2, 2, 2 }, new[] { swipe.counter, forward.counter, backward.counter });
     }
+
+    // The menu's click: Unity sends the message to every script of the clicked object.
+    static void Click(GameObject button)
+    {
+        foreach (string message in new[] { "OnMouseDown", "OnMouseUp" })
+            foreach (MonoBehaviour script in button.GetComponents<MonoBehaviour>())
+                if (script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
+                    Send(script, message);
+    }
+
+    [Fact]
+    public void TheStartWritesTheSetUpGameMotorReadsAndLoadsMainScene()
+    {
+        NewScene("menu");
+        new GameObject("Menu Resolution");
+        PlayerPrefs.SetInt("Player4IsDroid", 1);
+        StartGame start = Make<StartGame>("Start");
+        start.Lobby = Make<JoinServer>("Join");
+        (start.NumberOfPlayers, start.IsDroid[3], start.SimulationDuration[3]) = (3, true, 2);
+
+        Click(start.gameObject);
+        Wait(2.1f);
+
+        Assert.Equal("MainScene", Application.loadedLevelName);
+        Assert.Null(GameObject.Find("Menu Resolution"));
+        Assert.Equal(new[] { 0, 0, 1, 0 }, Enumerable.Range(1, 4).Select(n => PlayerPrefs.GetInt("Player" + n + "IsDroid")));
+        Assert.Equal((1, 1f, 2f, 0, 0), (PlayerPrefs.GetInt("CurrentAI"), PlayerPrefs.GetFloat("AISpeed"), PlayerPrefs.GetFloat("AI3SimulationDuration"), PlayerPrefs.GetInt("Multiplayer"), PlayerPrefs.GetInt("Tutorial")));
+        Assert.Equal(3, Make<GameMotor>("GameMOTOR").NumberOfPlayers);
+    }
+
+    [Fact]
+    public void ARoomMadeInTheLobbyIsListedPickedAndJoinedAndTheStartMakesItAnOnlineGame()
+    {
+        JoinServer Lobby()
+        {
+            Make<Animator>("Loading_Screen");
+            GameObject join = new GameObject("Join");
+            join.SetActive(false);
+            JoinServer lobby = join.AddComponent<JoinServer>();
+            (lobby.PlayerName, join.AddComponent<LoadingScreenAnimation>().Join) = ("Ann", true);
+            join.SetActive(true);
+            Send(lobby, "Start");
+            Send(lobby, "Update");
+            return lobby;
+        }
+        NewScene("menu");
+        Click(Lobby().gameObject);
+
+        NewScene("menu");
+        JoinServer lobby = Lobby();
+        lobby.SelectedRoom = lobby.Rooms.Single(room => room.name == "Ann");
+        Click(lobby.gameObject);
+        Wait(1.1f);
+
+        Assert.True(GameObject.Find("Loading_Screen").GetComponent<Animator>().GetBool("loadingScreenMove"));
+        Assert.Equal(("Ann", 1), (PhotonNetwork.room.name, PhotonNetwork.room.playerCount));
+        StartGame start = Make<StartGame>("Start");
+        start.Lobby = lobby;
+        Click(start.gameObject);
+        Wait(2.1f);
+        Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("Multiplayer"), PlayerPrefs.GetInt("NumberOfPlayers"), PlayerPrefs.GetInt("CurrentAI")));
+    }
 }

@@ -1,10 +1,32 @@
 using UnityEngine;
 
 /// <summary>
-/// The join screen of the lobby. SelectedRoom is the room the player picked; it stays null until
-/// one is chosen, and LoadingScreenAnimation waits for it.
+/// The lobby, on the Join button beside LoadingScreenAnimation. It connects to Photon under the
+/// player's name and lists the rooms (Rooms); the player picks one into SelectedRoom, which
+/// LoadingScreenAnimation waits for. A press on Join joins the picked room, or, when none is
+/// listed, makes one of the player's name and picks it, so that the release finds it picked.
 /// </summary>
 public class JoinServer : MonoBehaviour {
 
 	public RoomInfo SelectedRoom;
+	public RoomInfo[] Rooms = new RoomInfo[0];
+	public string PlayerName;
+
+	void Start () {
+		PhotonNetwork.playerName = PlayerName;
+		PhotonNetwork.ConnectUsingSettings("1.0");
+	}
+
+	void Update () {
+		Rooms = PhotonNetwork.GetRoomList();
+	}
+
+	void OnMouseDown () {
+		if (SelectedRoom != null) {
+			PhotonNetwork.JoinRoom(SelectedRoom.name);
+		} else if (Rooms.Length == 0) {
+			PhotonNetwork.CreateRoom(PlayerName);
+			SelectedRoom = PhotonNetwork.room;
+		}
+	}
 }

@@ -22,6 +22,7 @@ public class SkipRules : MonoBehaviour {
         PlayerPrefs.SetString("Player2Name", "EasyAI");
         PlayerPrefs.SetInt("Multiplayer", 0);
         PlayerPrefs.SetInt("Tutorial", 1);
+        PlayerPrefs.SetFloat("AISpeed", 1);
         GameObject MR = GameObject.Find("Menu Resolution");
         // Menu Resolution is destroyed by hand so it is not carried into the main scene.
         Destroy(MR);
