@@ -166,24 +166,23 @@ public class JoinTests
     [Fact]
     public void ARoomMadeInTheLobbyIsListedPickedAndJoinedAndTheStartMakesItAnOnlineGame()
     {
-        JoinServer Lobby()
+        JoinServer Lobby(string player)
         {
             Make<Animator>("Loading_Screen");
             GameObject join = new GameObject("Join");
             join.SetActive(false);
             JoinServer lobby = join.AddComponent<JoinServer>();
-            (lobby.PlayerName, join.AddComponent<LoadingScreenAnimation>().Join) = ("Ann", true);
+            (lobby.PlayerName, join.AddComponent<LoadingScreenAnimation>().Join) = (player, true);
             join.SetActive(true);
             Send(lobby, "Start");
             Send(lobby, "Update");
             return lobby;
         }
         NewScene("menu");
-        Click(Lobby().gameObject);
+        Click(Lobby("Ann").gameObject);
 
         NewScene("menu");
-        JoinServer lobby = Lobby();
-        lobby.SelectedRoom = lobby.Rooms.Single(room => room.name == "Ann");
+        JoinServer lobby = Lobby("Max");
         Click(lobby.gameObject);
         Wait(1.1f);
 
