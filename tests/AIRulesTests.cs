@@ -80,6 +80,18 @@ public class AIRulesTests
         Assert.Equal(2f, bathhouse.calcPoints(gs.player));
     }
 
+    // The search stops chaining building abilities at Settings.maxConsequtiveBuildingAbilities.
+    [Fact]
+    public void ABoathouseAbilityCountsOnTheChainOfBuildingAbilities()
+    {
+        GameState gs = NewGame();
+        gs.consequtiveBuildingAbilities = 2;
+        List<GameState> dest = new List<GameState>();
+        Building.instantiate("Boathouse").performAbility(gs, dest);
+
+        Assert.Equal(3, dest.Single().consequtiveBuildingAbilities);
+    }
+
     [Fact]
     public void ButteryGivesThreeFoodToEachWheelAndLogsIt()
     {

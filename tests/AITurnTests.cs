@@ -1,4 +1,5 @@
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class AITurnTests
@@ -28,5 +29,23 @@ public class AITurnTests
         Program.AITurn(true, 3);
 
         Assert.StartsWith("reh:", Program.AITurn(true, 4));
+    }
+
+    // Outside the selection and playing periods SelectCommand sends the search's whole action
+    // list, joined by colons.
+    [Fact]
+    public void OutsideThePeriodsEveryActionIsSentInOneColonSeparatedCommand()
+    {
+        Program.AITurn(false);
+        GameObject.Find("GameMOTOR").GetComponent<GameMotor>().SelectPeriod = false;
+        GlassRoadAI.GameState gs = new GlassRoadAI.GameState();
+        gs.init();
+        gs.player.strategy = new GlassRoadAI.Strategy2();
+
+        GameObject.Find("SelectCommand").GetComponent<SelectCommand>().SCommand(gs);
+
+        string command = GameObject.Find("CommandProcessing").GetComponent<CommandProcessing>().Command;
+        Assert.StartsWith("reh:", command);
+        Assert.DoesNotContain("", command.Split(':'));
     }
 }

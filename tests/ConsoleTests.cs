@@ -42,4 +42,14 @@ public class ConsoleTests
 
         Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "7", "8", "9" }, lines.Skip(1).Take(9).ToArray());
     }
+
+    [Fact]
+    public void QuickSortSortsValuesEqualToThePivot()
+    {
+        int[] numbers = { 2, 3, 2, 1, 2 };
+        var sort = System.Reflection.Assembly.Load("QuickSort").GetType("QuickSort.Program").GetMethod("QuickSortRecursive");
+
+        Assert.True(System.Threading.Tasks.Task.Run(() => sort.Invoke(null, new object[] { numbers, 0, numbers.Length - 1 })).Wait(5000));
+        Assert.Equal(new[] { 1, 2, 2, 2, 3 }, numbers);
+    }
 }

@@ -38,8 +38,25 @@ public class GameRuleTests
         return (GM, PRM, rows);
     }
 
-    static void Send(object script, string message) =>
-        script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(script, null);
+    static object Send(object script, string message, params object[] args) =>
+        script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(script, args);
+
+    static void Wait(float seconds)
+    {
+        for (float t = 0; t < seconds; t += 0.1f)
+            MonoBehaviour.AdvanceFrame(0.1f);
+    }
+
+    // The scene's status bar, with its cancel bar and the panels it brings to the front.
+    static StatusBar NewStatusBar(GameMotor GM, params GameObject[] targets)
+    {
+        StatusBar status = new GameObject("StatusBar").AddComponent<StatusBar>();
+        (status.GM, status.Label, status.Targets, status.Cancels) = (GM, status.gameObject.AddComponent<UILabel>(), targets, new GameObject[0]);
+        status.CancelBar = new GameObject("CancelBar").AddComponent<UIPanel>();
+        new GameObject("Cancel!").AddComponent<CancelButton>().transform.parent = status.CancelBar.transform;
+        Send(status, "Start");
+        return status;
+    }
 
     [Theory]
     [InlineData(2, 4)]
@@ -139,17 +156,13 @@ public class GameRuleTests
         new GameObject("RMaterialSprite").AddComponent<UISprite>();
         new GameObject("Up").AddComponent<MaterialUpDown>();
         new GameObject("Down").AddComponent<MaterialUpDown>();
-        StatusBar status = new GameObject("StatusBar").AddComponent<StatusBar>();
-        (status.GM, status.Label, status.Targets, status.Cancels) = (GM, status.gameObject.AddComponent<UILabel>(), new GameObject[0], new GameObject[0]);
-        status.CancelBar = new GameObject("CancelBar").AddComponent<UIPanel>();
-        new GameObject("Cancel!").AddComponent<CancelButton>().transform.parent = status.CancelBar.transform;
+        NewStatusBar(GM);
         CommandProcessing CP = new GameObject("CommandProcessing").AddComponent<CommandProcessing>();
         (CP.PRM, CP.AIGears, CP.textListSmall) = (PRM, new GameObject("AIGears"), CP.gameObject.AddComponent<UITextList>());
         CP.textListLarge = CP.gameObject.AddComponent<UITextListLarge>();
         Immediate_Gai routing = new GameObject("Immediate_Gai").AddComponent<Immediate_Gai>();
         Send(CP, "Start");
         Send(routing, "Start");
-        Send(status, "Start");
         // A ClayDepot-like building: 2 clay for each empty neighbour, built with 2 empty neighbours.
         GameObject depot = new GameObject("ClayDepot");
         depot.SetActive(false);
@@ -165,5 +178,101 @@ public class GameRuleTests
         Assert.Equal(4, PRM.ClayValue[1]);
         Assert.Equal(0, routing.Clay);
         Assert.Equal(1, PlayerPrefs.GetInt("ImmediateCard"));
+    }
+
+    [Fact]
+    public void TheStatusBarCanBeLoweredWhileItIsStillRising()
+    {
+        GameMotor GM = Scene().GM;
+        UIPanel target = new GameObject("PBuilding").AddComponent<UIPanel>();
+        StatusBar status = NewStatusBar(GM, target.gameObject);
+
+        status.StartCoroutine(status.Activate("PBuilding"));
+        status.DeActivate();
+        Wait(0.5f);
+
+        Assert.Equal(-5, target.depth);
+    }
+
+    // The one-player hand (job 8): Process waits for reh1P, then runs the commands behind it.
+    [Fact]
+    public void AOnePlayerHandLetsProcessGoOnToTheCommandsBehindIt()
+    {
+        GameMotor GM = Scene(1).GM;
+        foreach (string name in new[] { "Pay", "SelectCardReady", "GameMOTOR_Multi", "Cover2", "CardsGrid" })
+            new GameObject(name);
+        new GameObject("PopUpManager").AddComponent<PopUp>();
+        new GameObject("ButtonReady").AddComponent<ReadyButton>();
+        new GameObject("CardList1Grid").transform.parent = new GameObject("CardList1").AddComponent<UIPanel>().transform;
+        CommandProcessing CP = new GameObject("CommandProcessing").AddComponent<CommandProcessing>();
+        (CP.AIGears, CP.SCObj, CP.Status) = (new GameObject("AIGears"), new GameObject("SelectCards").transform, NewStatusBar(GM));
+        CP.SC = new GameObject("SelectedCards").AddComponent<SelectedCards>();
+        (CP.SC.Cards, CP.SC.NumberOfCards) = (new string[8], new int[8]);
+        Send(CP, "Start");
+
+        CP.Command = "reh1P:SpecialistCard01:SpecialistCard02:SpecialistCard03:SpecialistCard04:SpecialistCard05:None:None:None";
+        CP.StartCoroutine(CP.Process());
+        Wait(3);
+
+        Assert.Equal("", CP.Command);
+    }
+
+    // Building on a tile that must lie beside the current building (job 11).
+    [Fact]
+    public void ATileTakesABuildingOnlyBesideTheCurrentBuilding()
+    {
+        Scene();
+        new GameObject("LandScapeManager").AddComponent<LandScapeManager>();
+        new GameObject("CommandProcessing").AddComponent<CommandProcessing>().AIGears = new GameObject("AIGears");
+        BoxCollider cover = new GameObject("Cover2").AddComponent<BoxCollider>();
+        LandScapeCard tile = new GameObject("Place7").AddComponent<LandScapeCard>();
+        tile.Adjacent = new[] { new GameObject("Kiln"), null };
+        Send(tile, "Start");
+        PlayerPrefs.SetInt("IsSelected", 1);
+        PlayerPrefs.SetInt("NeedToBeAdjacent", 1);
+        PlayerPrefs.SetString("CurrentBuilding", "Kiln");
+        tile.Activate();
+        Assert.True(cover.enabled);
+
+        cover.enabled = false;
+        PlayerPrefs.SetString("CurrentBuilding", "Sawmill");
+        tile.Activate();
+
+        Assert.False(cover.enabled);
+    }
+
+    // Online (job 15): once the last seat has played, every seat may select its next card.
+    [Fact]
+    public void OnlineEverySeatMaySelectOnceTheLastSeatHasPlayed()
+    {
+        GameMotor GM = Scene(3).GM;
+        GameMotor_Multi multi = new GameObject("GameMOTOR_Multi").AddComponent<GameMotor_Multi>();
+        (multi.GM, multi.Status, multi.POP) = (GM, NewStatusBar(GM), new GameObject("PopUpManager").AddComponent<PopUp>());
+        (multi.PlayingPeriod, multi.CurrentPlayer) = (true, 3);
+
+        Send(multi, "nextPlayer_multi");
+
+        Assert.True(multi.SelectPeriod);
+        Assert.Equal(0, PlayerPrefs.GetInt("CardLock"));
+    }
+
+    // The one-player result (job 13): each five points is one rank higher.
+    [Fact]
+    public void AOnePlayerGameOfTwelvePointsRanksPondBuilder()
+    {
+        var (GM, PRM, _) = Scene(1);
+        GM.Status = NewStatusBar(GM);
+        GM.SpecBar = new GameObject("SpecialistBar").AddComponent<SpecialistBar>();
+        GM.CardList[1] = new GameObject("CardList1");
+        new GameObject("CardList1Grid").transform.parent = GM.CardList[1].transform;
+        typeof(GameMotor).GetField("BonusList1", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(GM, new GameObject("BonusList1"));
+        foreach (string name in new[] { "Rank", "SingleScore", "SingleTime", "SingeBrickValue", "SingleGlassValue", "ProcessingNumber", "ImmediateNumber", "BonusNumber" })
+            new GameObject(name).AddComponent<UILabel>();
+        PRM.AddScore(1, 12);
+
+        GM.StartCoroutine((System.Collections.IEnumerator)Send(GM, "OnePlayerEnd"));
+        Wait(3);
+
+        Assert.Equal("Your rank: [D9BC5C]Pond Builder[-]", GameObject.Find("Rank").GetComponent<UILabel>().text);
     }
 }

@@ -10,10 +10,8 @@ public partial class ResolutionFixer : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        // Only the final value is left in place when Start returns; -1 is Unity's never-sleep
-        // value.
+        // -1 is Unity's never-sleep value.
         Screen.sleepTimeout = -1;
-        Screen.sleepTimeout = 0;
         HeightStore = Screen.height;
         WidthStore = Screen.width;
         // Example: 2400x1080 with WorkingYorRatio 9 and WorkingXorRatio 16 gives 21600/17280 =

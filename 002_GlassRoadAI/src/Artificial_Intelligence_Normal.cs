@@ -103,14 +103,14 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
             SC.Counter = 5;
             StartCoroutine(RB.ImReady());
         }
-        if (Motor.SelectPeriod)
+        // With every card of the hand eaten there is no card to choose.
+        if (Motor.SelectPeriod && Motor.SCIH() > 0)
         {
             yield return new WaitForSeconds(3);
             GoodSelect = false;
             GameObject SelectedListCard = null;
             yield return new WaitForSeconds(1);
-            // Draws again until a card not named "Eaten" is found; this loop never ends if all
-            // five are eaten.
+            // Draws again until a card not named "Eaten" is found.
             while (!GoodSelect) {
                 SelectedListCard = GameObject.Find("CardList" + ID).transform.GetChild(Random.Range(0, 5)).gameObject;
                 if (SelectedListCard.name != "Eaten") {
@@ -122,10 +122,13 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
             RB.SelectedCardName = Name.OriginalName;
             StartCoroutine(RB.ImReady());
         }
-        for (int i = 0; i < 5; i++)
+        if (GameObject.Find("CardList" + ID).transform.childCount != 0)
         {
-            UISprite ListCardSprite = GameObject.Find("CardList" + ID).transform.GetChild(i).gameObject.GetComponent<UISprite>();
-            ListCardSprite.spriteName = ("CardCover" + ID);
+            for (int i = 0; i < 5; i++)
+            {
+                UISprite ListCardSprite = GameObject.Find("CardList" + ID).transform.GetChild(i).gameObject.GetComponent<UISprite>();
+                ListCardSprite.spriteName = ("CardCover" + ID);
+            }
         }
     }
     /// <summary>
@@ -453,8 +456,8 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
     }
     /// <summary>
     /// Collects every affordable card from the three grids, up to twenty in total. Mush and coal
-    /// only need to fit one of the two stocks, matching the payment choice, while the other costs
-    /// must each be covered.
+    /// must both fit one of the two stocks, the single source the payment choice picks, while the
+    /// other costs must each be covered.
     /// </summary>
     private IEnumerator Construction()
     {
@@ -468,7 +471,7 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
             {
                 if (SBC.Mush <= PRM.BMushValue[ID] || SBC.Mush <= PRM.GMushValue[ID])
                 {
-                    if (SBC.Coal <= PRM.BCoalValue[ID] || SBC.Coal <= PRM.GCoalValue[ID])
+                    if (SBC.Coal <= PRM.BCoalValue[ID] && SBC.Mush <= PRM.BMushValue[ID] || SBC.Coal <= PRM.GCoalValue[ID] && SBC.Mush <= PRM.GMushValue[ID])
                     {
                         if (SBC.Clay <= PRM.ClayValue[ID] && SBC.Glass <= PRM.GlassValue[ID] && SBC.Sand <= PRM.SandValue[ID]
                             && SBC.Water <= PRM.WaterValue[ID] && SBC.Tree <= PRM.TreeValue[ID])
@@ -489,7 +492,7 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
             {
                 if (SBC.Mush <= PRM.BMushValue[ID] || SBC.Mush <= PRM.GMushValue[ID])
                 {
-                    if (SBC.Coal <= PRM.BCoalValue[ID] || SBC.Coal <= PRM.GCoalValue[ID])
+                    if (SBC.Coal <= PRM.BCoalValue[ID] && SBC.Mush <= PRM.BMushValue[ID] || SBC.Coal <= PRM.GCoalValue[ID] && SBC.Mush <= PRM.GMushValue[ID])
                     {
                         if (SBC.Clay <= PRM.ClayValue[ID] && SBC.Glass <= PRM.GlassValue[ID] && SBC.Sand <= PRM.SandValue[ID]
                             && SBC.Water <= PRM.WaterValue[ID] && SBC.Tree <= PRM.TreeValue[ID])
@@ -510,7 +513,7 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
             {
                 if (SBC.Mush <= PRM.BMushValue[ID] || SBC.Mush <= PRM.GMushValue[ID])
                 {
-                    if (SBC.Coal <= PRM.BCoalValue[ID] || SBC.Coal <= PRM.GCoalValue[ID])
+                    if (SBC.Coal <= PRM.BCoalValue[ID] && SBC.Mush <= PRM.BMushValue[ID] || SBC.Coal <= PRM.GCoalValue[ID] && SBC.Mush <= PRM.GMushValue[ID])
                     {
                         if (SBC.Clay <= PRM.ClayValue[ID] && SBC.Glass <= PRM.GlassValue[ID] && SBC.Sand <= PRM.SandValue[ID]
                             && SBC.Water <= PRM.WaterValue[ID] && SBC.Tree <= PRM.TreeValue[ID])
@@ -523,12 +526,14 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
             }
         }
         print(index);
-        // BuildDone stays false from here until Nature finishes, so a second call in the meantime
-        // cancels instead of building again; with no affordable card it also cancels.
+        // BuildDone stays false from the card's activation until Nature finishes, so a second call
+        // in the meantime cancels instead of building again; with no affordable card it also
+        // cancels.
         if (index > 0 && BuildDone)
         {
             SelectBuildingCard SBC = YouCanBuild[Random.Range(0, index)].GetComponent<SelectBuildingCard>();
             SBC.Activate();
+            BuildDone = false;
             yield return new WaitForSeconds(2);
             // The building is placed two seconds after the card is activated, and special
             // buildings are sent to their fixed places.
@@ -540,7 +545,6 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
                 StartCoroutine(Nature("Brotherhood"));
             else
                 StartCoroutine(Nature(string.Empty));
-            BuildDone = false;
         }
         else
         {

@@ -8,8 +8,8 @@ public class BackgroundMusic : MonoBehaviour {
 	
 	// Use this for initialization
 	IEnumerator Start () {
-		// The start track is drawn from 0 to 7, so the array needs at least eight clips.
-		int i = Random.Range(0,8); 
+		// The start track is drawn from all the clips.
+		int i = Random.Range(0,backgroundMusic.Length); 
 		while(true) {
 			Music.clip = backgroundMusic[i];
 			Music.Play();

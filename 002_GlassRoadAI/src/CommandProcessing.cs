@@ -742,6 +742,7 @@ public class CommandProcessing : Photon.MonoBehaviour
         }
         yield return new WaitForSeconds(1f);
         GM.TurnOnOffCards(true, gameObject.name + 3);
+        Testdone = true;
         done = true;
     }
     #endregion

@@ -10,8 +10,8 @@ public class DownloadRuleBook : MonoBehaviour {
 	void OnMouseUp()
     {
 	    // The German rule book is opened when the "ger option" object is active, otherwise the
-	    // English one.
-	    if (ger.activeSelf)
+	    // English one; an option inactive at load is not found and counts as English.
+	    if (ger != null && ger.activeSelf)
         {
             Application.OpenURL("http://www.rulebooks.example/rules_de.pdf");
         }

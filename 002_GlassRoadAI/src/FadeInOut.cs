@@ -14,7 +14,7 @@ public class FadeInOut : MonoBehaviour
 	
 	
 	public float fadeSpeed = 1.5f;			
-	public float fadeValue = 1.5f;
+	public float fadeValue = 1f;
 	
 	
 	private bool sceneStarting = true;

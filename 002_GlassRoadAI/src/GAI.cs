@@ -198,10 +198,10 @@ public class Gai : MonoBehaviour
                     break;
             }
             RawAmountLabel.text = RM.ToString();
-            // Each click moves RM by one and clears the flag. This keeps RM between 0 and RMmax,
-            // for example RMmax 3 allows 0, 1, 2 or 3.
-            if (Down.Clicked == true && RM > 0) { RM--; Down.Clicked = false; }
-            if (Up.Clicked == true && RM < RMmax) { RM++; Up.Clicked = false; }
+            // Each click moves RM by one within 0 and RMmax and clears the flag, for example RMmax
+            // 3 allows 0, 1, 2 or 3; a click at a bound moves nothing.
+            if (Down.Clicked == true) { if (RM > 0) RM--; Down.Clicked = false; }
+            if (Up.Clicked == true) { if (RM < RMmax) RM++; Up.Clicked = false; }
             GameObject.Find("GaiPayCover").GetComponent<BoxCollider>().enabled = false;
             GameObject.Find("Cover").GetComponent<BoxCollider>().enabled = false;
             // Which cover collider is used depends on the view slider position. Between 0.29 and
@@ -468,8 +468,8 @@ public class Gai : MonoBehaviour
             }
             else if (Roofing == true)
             {
-                // Roofing gives one unit of the target material to human players only. This makes
-                // the material branches above handle it on the next frame.
+                // Roofing gives one unit of the target material to human players only, once. This
+                // makes the material branches above handle it on the next frame.
                 if (PlayerPrefs.GetInt("Player" + ID + "IsDroid") == 0)
                 {
                     switch (SupplierTarget)
@@ -496,6 +496,7 @@ public class Gai : MonoBehaviour
                             break;
                     }
                 }
+                Roofing = false;
             }
             else if (Supplier == true)
             {

@@ -123,7 +123,6 @@ public class GameMotor : MonoBehaviour
 		}
 
 		Screen.sleepTimeout=(int)SleepTimeout.NeverSleep;
-		Screen.sleepTimeout = 0;
 		NumberOfPlayers = PlayerPrefs.GetInt("NumberOfPlayers");
 		switch (NumberOfPlayers) {
 		case 1:
@@ -552,7 +551,7 @@ public class GameMotor : MonoBehaviour
 				OnOffCard = false;
 					TurnOnOffCards(false,name);
 					TurnOnOffProcessCards(false);
-				if (PassAndPlay == true && PlayerPrefs.GetInt ("Player" + CurrentPlayer + "IsDroid") == 0)
+				if (PassAndPlay == true && PlayerPrefs.GetInt ("Player" + (CurrentPlayer + 1) + "IsDroid") == 0)
 				{
 						textListSmall.Add (Localization.Get("putDevice"));
 					}
@@ -1774,28 +1773,28 @@ public class GameMotor : MonoBehaviour
 			}else if(Score>=5 && Score<=9.5f)
 			{
 				Rank = "Clay Worker";
-			}else if(Score>=5 && Score<=9.5f)
-			{
-				Rank = "Pond Builder";
 			}else if(Score>=10 && Score<=14.5f)
 			{
-				Rank = "Pit Worker";
+				Rank = "Pond Builder";
 			}else if(Score>=15 && Score<=19.5f)
 			{
-				Rank = "Forest Manager";
+				Rank = "Pit Worker";
 			}else if(Score>=20 && Score<=24.5f)
 			{
-				Rank = "Carpenter";
+				Rank = "Forest Manager";
 			}else if(Score>=25 && Score<=29.5f)
 			{
-				Rank = "Builder";
+				Rank = "Carpenter";
 			}else if(Score>=30 && Score<=34.5f)
 			{
-				Rank = "Cultivator";
+				Rank = "Builder";
 			}else if(Score>=35 && Score<=39.5f)
 			{
+				Rank = "Cultivator";
+			}else if(Score>=40 && Score<=44.5f)
+			{
 				Rank = "Supplier";
-			}else if(Score>=40)
+			}else if(Score>=45)
 			{
 				Rank = "Feudal Lord";
 			}

@@ -305,7 +305,8 @@ public class GameMotor_Multi : MonoBehaviour
                 break;
         }
 
-        if (GM.CurrentPlayer == CurrentPlayer)
+        // Seat 0 is the select period, in which every seat selects a card.
+        if (GM.CurrentPlayer == CurrentPlayer || CurrentPlayer == 0)
         {
             Debug.Log("BE");
             TurnOnOffCards(true);

@@ -40,7 +40,12 @@ public class LandScapeCard : MonoBehaviour {
 			// accepts only tiles without StartBuilding, while 1, 2 and 3 each need their matching
 			// flag.
 			if (PlayerPrefs.GetInt ("StartBuilding") == 0 && StartBuilding == false || PlayerPrefs.GetInt ("StartBuilding") == 1 && ForestGlassworks == true || PlayerPrefs.GetInt ("StartBuilding") == 2 && GlassmakersColony == true || PlayerPrefs.GetInt ("StartBuilding") == 3 && BrotherhoodOfTheMasons == true) {
+				// Adjacency is worked out anew for the current building on every placement.
+				IsAdjacent = false;
 				for (int i = 0; i < Adjacent.Length; i++) {
+					// Adjacent entries can be null on board edges, as LandScapeManager.Build reads them.
+					if (Adjacent [i] == null)
+						continue;
 					print (Adjacent [i].name + "==" + PlayerPrefs.GetString ("CurrentBuilding"));
 					// Neighbours match by GameObject name, so they must be named exactly as the
 					// stored CurrentBuilding.

@@ -672,6 +672,11 @@ public class LandScapeManager : MonoBehaviour {
 		//GarlaRen BRANCH
 		if( PlayerPrefs.GetInt("OwnerBuilder") == 1){
 			SetTitles();
+		}else if(PlayerPrefs.GetInt("StartBuilding") != 0){
+			// Another client's start building: no titles are shown here, but the start-building
+			// steps below need the start slot on both maps.
+			SPlace1 = LandscapeSmall[this.Player].FindChild(PlayerPrefs.GetString("Place")).gameObject;
+			SPlace2 = LandscapeLarge[this.Player].FindChild(PlayerPrefs.GetString("Place")).gameObject;
 		}
 	
 		// The target space is found by name, so this only works while the space still has its
@@ -1012,7 +1017,9 @@ public class LandScapeManager : MonoBehaviour {
 					if(PlayerPrefs.GetString("CurrentBuilding") == "Tavern"){
 						Debug.Log("////////////////////////////////////////////////////////////////////////////////////////////////");
 						for(int i = 0; i< LSC.Adjacent.Length; i ++){
-							PlayerPrefs.SetString("TavernAdjacent" + i, LSC.Adjacent[i].name);
+							if(LSC.Adjacent[i] != null){
+								PlayerPrefs.SetString("TavernAdjacent" + i, LSC.Adjacent[i].name);
+							}
 						}
 					}	
 					

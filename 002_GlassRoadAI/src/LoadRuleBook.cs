@@ -95,10 +95,10 @@ public class LoadRuleBook : MonoBehaviour {
                     else if (menuResolution.localScale.x < menuResolution.localScale.y)
                     {
                         // Mirrors the branch above with x and y swapped, e.g. menu scale (1, 1.25)
-                        // divides y by 1.
+                        // divides y by 1.25.
                         if (menuResolution.localScale.y > 1)
                         {
-                            child.localScale = new Vector3(child.localScale.x, (child.localScale.y) / (menuResolution.localScale.x), child.localScale.z);
+                            child.localScale = new Vector3(child.localScale.x, (child.localScale.y) / (menuResolution.localScale.y), child.localScale.z);
                         }
                         else
                         {

@@ -100,6 +100,11 @@ public class LoadStatistics : MonoBehaviour
         // Set contianer position to 0
         Debug.Log("SetMode");
         containerRectTransform.anchoredPosition = new Vector3(0, 0, 0);
+        // Rows of an earlier activation go, as ResetStatisticsData clears them.
+        foreach (Transform child in grid.transform)
+        {
+            Destroy(child.gameObject);
+        }
         string str = String.Empty;
         if (singlePlayer)
         {
@@ -185,6 +190,7 @@ public class LoadStatistics : MonoBehaviour
             rows.Add(line);
             containerHeight += gridRectTransform.sizeDelta.y;
         }
+        fileReader.Close();
     }
 
     private void setTable()

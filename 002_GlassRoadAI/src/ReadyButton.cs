@@ -303,7 +303,7 @@ public class ReadyButton : MonoBehaviour
             CardList = GameObject.Find("Player" + id + "Cards");
             Debug.Log(CardList.name);
             GameObject Go;
-            GameObject CardByFirst = NGUITools.AddChild(CardList.gameObject, Instantiate(Resources.Load(selectedCardName)) as GameObject);
+            GameObject CardByFirst = NGUITools.AddChild(CardList.gameObject, Resources.Load(selectedCardName) as GameObject);
             Go = GameObject.Find("CardPlace"+id);
             UISprite GoSprite = Go.GetComponent<UISprite>();
             UISprite CardBySprite = CardByFirst.GetComponent<UISprite>();

@@ -38,6 +38,7 @@ public class SelectCommand : MonoBehaviour {
 		print (gameObject.name);
 		CP.Command = string.Empty;	
 		firstCommand = true;
+		firstGuardCommand = true;
 		firstChs = true;
 		GameObject go = GameObject.Find("CardList"+GM.CurrentPlayer+"Grid");
 		
@@ -115,12 +116,12 @@ public class SelectCommand : MonoBehaviour {
 				}
 			}
 			print (finalGs.performedActions[i]);
-			guardCommand += finalGs.performedActions[i];
 			if(firstGuardCommand){
 				firstGuardCommand =false;
 			}else{
 				guardCommand += ":";
 			}
+			guardCommand += finalGs.performedActions[i];
 		}
 		print (guardCommand);
 		// Fallback when no branch returned: every action is sent, and ":dis" is appended unless

@@ -69,6 +69,7 @@ public class StatusBar : MonoBehaviour
                 {
                     
                     Target = Targets[i];
+                    TargetPanel = Target.GetComponent<UIPanel>();
                 }
 
             }
@@ -99,7 +100,6 @@ public class StatusBar : MonoBehaviour
             {
                 CancelBar.depth = 8;
             }
-            TargetPanel = Target.GetComponent<UIPanel>();
             TargetPanel.depth = 8;
             
         }

@@ -53,6 +53,6 @@ public class stat_frame_animation : MonoBehaviour
 
     IEnumerator canvasLayer() {
         yield return new WaitForSeconds(1f);
-        canvas.sortingOrder = 16;
+        canvas.sortingOrder = 10;
     }
 }

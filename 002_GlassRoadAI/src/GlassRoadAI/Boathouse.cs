@@ -20,6 +20,7 @@ namespace GlassRoadAI
         {
             GameState child = GameState.getInstance(gs);
             child.performedActions.Add(abilityAbbr + ":" + this.GetType().ToString().Split('.')[1]);
+            child.consequtiveBuildingAbilities = 1 + gs.consequtiveBuildingAbilities;
             int numWater = gs.player.landscape.countGood(Goods.POND);
             child.player.wheels.gain(Goods.COAL, numWater);
             dest.Add(child);

@@ -1,7 +1,7 @@
 namespace GlassRoadAI
 {
     /// <summary>
-    /// Building worth 1 point; its ability turns one of good 8 into two of good 2.
+    /// Building worth 1 point; its ability turns one of good 8 into two of good 3.
     /// </summary>
     public class SwampHut : ProcessingBuilding
     {

@@ -25,6 +25,9 @@ namespace QuickSort
                     int temp = numbers[right];
                     numbers[right] = numbers[left];
                     numbers[left] = temp;
+                    // Two values equal to the pivot stop both scans; one steps on so they end.
+                    if (numbers[left] == numbers[right])
+                        left++;
                 }
                 else
                 {
