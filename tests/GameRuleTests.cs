@@ -275,4 +275,121 @@ public class GameRuleTests
 
         Assert.Equal("Your rank: [D9BC5C]Pond Builder[-]", GameObject.Find("Rank").GetComponent<UILabel>().text);
     }
+
+    // Online (job 15): a card placed for another seat is added once, under that seat's cards.
+    [Fact]
+    public void ACardPlacedForAnotherSeatIsAddedOnceUnderItsCards()
+    {
+        Scene(3);
+        GameObject cards = new GameObject("Player2Cards");
+        new GameObject("CardPlace2").AddComponent<UISprite>();
+
+        Send(new GameObject("ButtonReady").AddComponent<ReadyButton>(), "PlaceMultiCard", "Specialists/Builder", 2);
+
+        Assert.Same(cards.transform, GameObject.Find("Builder(Clone)").transform.parent);
+    }
+
+    // MainScene's music (job 7) starts on one of the clips it is given.
+    [Fact]
+    public void TheMusicStartsOnOneOfItsClips()
+    {
+        Scene();
+        BackgroundMusic music = new GameObject("Music").AddComponent<BackgroundMusic>();
+        AudioClip[] clips = { new AudioClip(), new AudioClip(), new AudioClip() };
+        (music.backgroundMusic, music.Music) = (clips, music.gameObject.AddComponent<AudioSource>());
+
+        for (int i = 0; i < 20; i++)
+        {
+            music.Music.clip = null;
+            music.StartCoroutine((System.Collections.IEnumerator)Send(music, "Start"));
+            Assert.Contains(music.Music.clip, clips);
+        }
+    }
+
+    // The scripted computer player (job 14): it buys only what one stock pays, one building at a
+    // time, and gives up the construction otherwise.
+    [Fact]
+    public void TheScriptedAIBuildsOnlyWhatOneStockPaysAndOneBuildingAtATime()
+    {
+        var (GM, PRM, _) = Scene();
+        Artificial_Intelligence_Normal AI = new GameObject("AI").AddComponent<Artificial_Intelligence_Normal>();
+        (AI.PRM, AI.ID) = (PRM, 1);
+        Transform tab = new GameObject("CommonTab").transform;
+        foreach (string row in new[] { "Processing", "Immediate", "Bonus" })
+        {
+            Transform rowTab = new GameObject(row + "Tab").transform;
+            rowTab.parent = tab;
+            new GameObject(row + "Grid").transform.parent = rowTab;
+        }
+        SelectBuildingCard card = new GameObject("Kiln").AddComponent<SelectBuildingCard>();
+        card.transform.parent = tab.GetChild(0).GetChild(0);
+        typeof(SelectBuildingCard).GetField("PRM", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(card, PRM);
+        (card.Mush, card.Coal) = (1, 1);
+        CancelButton cancel = new GameObject("Cancel!").AddComponent<CancelButton>();
+        (PRM.BMushValue[1], PRM.GCoalValue[1], cancel.Construction) = (1, 1, true);
+        PlayerPrefs.SetInt("Construction", 1);
+
+        AI.WantToBuild();
+        Wait(3);
+        Assert.Equal(0, PlayerPrefs.GetInt("Construction"));
+
+        (PRM.BCoalValue[1], cancel.Construction) = (1, true);
+        PlayerPrefs.SetInt("Construction", 1);
+        AI.WantToBuild();
+        Wait(1);
+        AI.WantToBuild();
+        Wait(3);
+        Assert.Equal(0, PlayerPrefs.GetInt("Construction"));
+    }
+
+    [Fact]
+    public void TheScriptedAIChoosesNoCardWhenItsWholeHandIsEaten()
+    {
+        var (GM, _, _) = Scene();
+        GM.SelectPeriod = true;
+        Artificial_Intelligence_Normal AI = new GameObject("AI").AddComponent<Artificial_Intelligence_Normal>();
+        (AI.Motor, AI.RB) = (GM, new GameObject("ButtonReady").AddComponent<ReadyButton>());
+        foreach (string list in new[] { "CardList1", "CardList1Grid" })
+        {
+            Transform hand = new GameObject(list).transform;
+            for (int i = 0; i < 5; i++)
+                new GameObject("Eaten").AddComponent<UISprite>().transform.parent = hand;
+        }
+
+        AI.StartCoroutine(AI.ComeOnAI());
+
+        Assert.True(System.Threading.Tasks.Task.Run(() => Wait(6)).Wait(10000));
+        Assert.Null(AI.RB.ListCardObject);
+    }
+
+    // A Roofing ability (job 10) gives a human seat one unit of its good, once.
+    [Fact]
+    public void RoofingGivesAHumanSeatOneUnitOnlyOnce()
+    {
+        GameMotor GM = Scene().GM;
+        foreach (string name in new[] { "Pay", "LandScapeManager", "AddPrivateCard", "SpecialistBar", "GameMOTOR_Multi", "PopUpPanel" })
+            new GameObject(name);
+        foreach (string name in new[] { "Cover", "Cover2", "CoverShield", "Cover5", "GaiPayCover" })
+            new GameObject(name).AddComponent<BoxCollider>();
+        foreach (string name in new[] { "BrickSwitcher", "GlassSwitcher" })
+            new GameObject("Box").AddComponent<BoxCollider>().transform.parent = new GameObject(name).AddComponent<UIPanel>().transform;
+        new GameObject("RawAmountCounter").AddComponent<UILabel>();
+        new GameObject("RMaterialSprite").AddComponent<UISprite>();
+        new GameObject("ViewSlider").AddComponent<UISlider>();
+        new GameObject("Up").AddComponent<MaterialUpDown>();
+        new GameObject("Down").AddComponent<MaterialUpDown>();
+        NewStatusBar(GM);
+        new GameObject("CommandProcessing").AddComponent<CommandProcessing>();
+        Gai gai = new GameObject("Gai").AddComponent<Gai>();
+        Send(gai, "Start");
+        (gai.Roofing, gai.SupplierTarget, gai.ActiveUP) = (true, "Clay", true);
+
+        Send(gai, "Update");
+        Assert.Equal(1, gai.Clay);
+        gai.Clay = 0;
+        Send(gai, "Update");
+
+        Assert.Equal(0, gai.Clay);
+        Assert.False(gai.ActiveUP);
+    }
 }

@@ -194,4 +194,64 @@ public class JoinTests
         Wait(2.1f);
         Assert.Equal((1, 1, 0), (PlayerPrefs.GetInt("Multiplayer"), PlayerPrefs.GetInt("NumberOfPlayers"), PlayerPrefs.GetInt("CurrentAI")));
     }
+
+    // The menu's statistics frame (job 2) gives the menu canvas its layer back when it slides out.
+    [Fact]
+    public void TheStatFrameGivesTheMenuItsLayerBackWhenItSlidesOut()
+    {
+        NewScene("menu");
+        Canvas menu = Make<Canvas>("Menu Resolution");
+        menu.sortingOrder = 10;
+        GameObject button = new GameObject("stat frame button");
+        button.SetActive(false);
+        stat_frame_animation slide = button.AddComponent<stat_frame_animation>();
+        (slide.statFrame, slide.cover) = (Make<Animator>("stat frame").gameObject, new GameObject("cover"));
+        button.SetActive(true);
+
+        Send(slide, "OnMouseUp");
+        Wait(2);
+        Assert.Equal(16, menu.sortingOrder);
+        Send(slide, "OnMouseUp");
+        Wait(3);
+
+        Assert.Equal(10, menu.sortingOrder);
+        Assert.False(slide.statFrame.activeSelf);
+    }
+
+    // The rule-book PDF link (job 4) opens the English book while the German option is hidden.
+    [Fact]
+    public void TheRuleBookLinkOpensWhileTheGermanOptionIsHidden()
+    {
+        NewScene("menu");
+        new GameObject("ger option").SetActive(false);
+
+        Send(Make<DownloadRuleBook>("ht download pdf"), "OnMouseUp");
+    }
+
+    // The statistics table (job 6) holds each line of the stats file once, however often it opens.
+    [Fact]
+    public void TheStatisticsTableHoldsEachLineOnceOnEveryOpening()
+    {
+        NewScene("menu");
+        foreach (string table in new[] { "1_table", "2_table", "4_table" })
+            Make<RectTransform>("lines").SetParent(Make<RectTransform>(table));
+        GameObject grid = Make<RectTransform>("st Grid").gameObject;
+        grid.AddComponent<UnityEngine.UI.GridLayoutGroup>();
+        Make<RectTransform>("st Panel");
+        Make<RectTransform>("st Container");
+        GameObject row = Resources.Load<GameObject>("rowSingle");
+        while (row.transform.childCount < 4)
+            Make<UnityEngine.UI.Text>("cell").transform.SetParent(row.transform);
+        System.IO.File.WriteAllLines(Application.dataPath + "/OnePlayerStats.txt", new[] { "Tom_12_02:05", "Ann_20_03:10" });
+        LoadStatistics statistics = Make<LoadStatistics>("single player");
+        statistics.singlePlayer = true;
+
+        Send(statistics, "OnMouseUp");
+        Wait(1.5f);
+        Send(statistics, "OnMouseUp");
+        Wait(1.5f);
+
+        Assert.Equal(2, grid.transform.childCount);
+        Assert.Equal("20", grid.transform.GetChild(0).GetChild(2).GetComponent<UnityEngine.UI.Text>().text);
+    }
 }

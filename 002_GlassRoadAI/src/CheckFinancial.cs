@@ -24,11 +24,10 @@ public class CheckFinancial : MonoBehaviour
 			foreach (Transform card in row)
 			{
 				SelectBuildingCard SBC = card.GetComponent<SelectBuildingCard>();
-				// SelectBuildingCard.Activate's rule: food and coal from either wheel, the rest each from its own.
+				// SelectBuildingCard.Activate's rule: food and coal both from one wheel, the rest each from its own.
 				bool canPay = SBC.Brick <= PRM.BrickValue[ID] && SBC.Clay <= PRM.ClayValue[ID] && SBC.Glass <= PRM.GlassValue[ID]
 					&& SBC.Sand <= PRM.SandValue[ID] && SBC.Water <= PRM.WaterValue[ID] && SBC.Tree <= PRM.TreeValue[ID]
-					&& (SBC.Mush <= PRM.BMushValue[ID] || SBC.Mush <= PRM.GMushValue[ID])
-					&& (SBC.Coal <= PRM.BCoalValue[ID] || SBC.Coal <= PRM.GCoalValue[ID]);
+					&& (SBC.Mush <= PRM.BMushValue[ID] && SBC.Coal <= PRM.BCoalValue[ID] || SBC.Mush <= PRM.GMushValue[ID] && SBC.Coal <= PRM.GCoalValue[ID]);
 				card.GetComponent<UISprite>().color = canPay ? Color.white : Color.gray;
 			}
 		}

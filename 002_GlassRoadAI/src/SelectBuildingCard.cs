@@ -152,10 +152,10 @@ public class SelectBuildingCard : MonoBehaviour {
 			// Brick, clay, glass, sand, water and tree must each be covered by the player's stock.
 			if(Brick <= this.PRM.BrickValue[ID]){
 				
-				// Mush and coal pass if either the B or the G stock covers them.
+				// Mush and coal pass if the B or the G stock covers both, as Pay takes them from one.
 				if(Mush <= this.PRM.BMushValue[ID] ||Mush <= this.PRM.GMushValue[ID]){
 					
-					if(Coal <= this.PRM.BCoalValue[ID] ||Coal <= this.PRM.GCoalValue[ID]){
+					if(Coal <= this.PRM.BCoalValue[ID] && Mush <= this.PRM.BMushValue[ID] ||Coal <= this.PRM.GCoalValue[ID] && Mush <= this.PRM.GMushValue[ID]){
 						
 						// Any shortfall, at whichever check, shows the same red warning rather
 						// than a per-resource message.
