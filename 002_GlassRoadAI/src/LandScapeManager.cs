@@ -530,8 +530,9 @@ public class LandScapeManager : MonoBehaviour {
 					
 					Debug.Log("1 FAZ");
 					// Start-slot colliders and sprites are restored only when both the small and
-					// large start slots were marked by SetTitles. Each slot resets SPlace1 and
-					// SPlace2 to null, so this block runs once per clear.
+					// large start slots were marked, by SetTitles or by Build for another client's
+					// start building. Each slot resets SPlace1 and SPlace2 to null, so this block
+					// runs once per clear.
 					if(SPlace1 != null && SPlace2 != null){
 																															 		
 						if(SPlace1.transform.childCount > 0){
