@@ -58,6 +58,25 @@ public class GameRuleTests
         return status;
     }
 
+    // The goods works (Gai) with the objects that it and Immediate_Gai find: covers, wheel
+    // switchers, the amount counter and its Up and Down buttons, and the status bar.
+    static Gai NewWorks(GameMotor GM)
+    {
+        foreach (string name in new[] { "LandScapeManager", "AddPrivateCard", "SpecialistBar", "PopUpPanel" })
+            new GameObject(name);
+        foreach (string name in new[] { "Pay", "PopUpManager", "GameMOTOR_Multi", "Cover", "Cover2", "CoverShield", "Cover5", "GaiPayCover" })
+            new GameObject(name).AddComponent<BoxCollider>();
+        foreach (string name in new[] { "BrickSwitcher", "GlassSwitcher" })
+            new GameObject("Box").AddComponent<BoxCollider>().transform.parent = new GameObject(name).AddComponent<UIPanel>().transform;
+        new GameObject("RawAmountCounter").AddComponent<UILabel>();
+        new GameObject("RMaterialSprite").AddComponent<UISprite>();
+        new GameObject("ViewSlider").AddComponent<UISlider>();
+        new GameObject("Up").AddComponent<MaterialUpDown>();
+        new GameObject("Down").AddComponent<MaterialUpDown>();
+        NewStatusBar(GM);
+        return new GameObject("Gai").AddComponent<Gai>();
+    }
+
     [Theory]
     [InlineData(2, 4)]
     [InlineData(4, 5)]
@@ -147,16 +166,7 @@ public class GameRuleTests
     public void AnImmediateBuildingsGainPerEmptyNeighbourReachesPlayerRawMaterials()
     {
         var (GM, PRM, _) = Scene();
-        foreach (string name in new[] { "Pay", "PopUpManager", "GameMOTOR_Multi", "Cover2", "Cover" })
-            new GameObject(name).AddComponent<BoxCollider>();
-        foreach (string name in new[] { "BrickSwitcher", "GlassSwitcher" })
-            new GameObject("Box").AddComponent<BoxCollider>().transform.parent = new GameObject(name).AddComponent<UIPanel>().transform;
-        new GameObject("Gai").AddComponent<Gai>();
-        new GameObject("RawAmountCounter").AddComponent<UILabel>();
-        new GameObject("RMaterialSprite").AddComponent<UISprite>();
-        new GameObject("Up").AddComponent<MaterialUpDown>();
-        new GameObject("Down").AddComponent<MaterialUpDown>();
-        NewStatusBar(GM);
+        NewWorks(GM);
         CommandProcessing CP = new GameObject("CommandProcessing").AddComponent<CommandProcessing>();
         (CP.PRM, CP.AIGears, CP.textListSmall) = (PRM, new GameObject("AIGears"), CP.gameObject.AddComponent<UITextList>());
         CP.textListLarge = CP.gameObject.AddComponent<UITextListLarge>();
@@ -366,21 +376,8 @@ public class GameRuleTests
     [Fact]
     public void RoofingGivesAHumanSeatOneUnitOnlyOnce()
     {
-        GameMotor GM = Scene().GM;
-        foreach (string name in new[] { "Pay", "LandScapeManager", "AddPrivateCard", "SpecialistBar", "GameMOTOR_Multi", "PopUpPanel" })
-            new GameObject(name);
-        foreach (string name in new[] { "Cover", "Cover2", "CoverShield", "Cover5", "GaiPayCover" })
-            new GameObject(name).AddComponent<BoxCollider>();
-        foreach (string name in new[] { "BrickSwitcher", "GlassSwitcher" })
-            new GameObject("Box").AddComponent<BoxCollider>().transform.parent = new GameObject(name).AddComponent<UIPanel>().transform;
-        new GameObject("RawAmountCounter").AddComponent<UILabel>();
-        new GameObject("RMaterialSprite").AddComponent<UISprite>();
-        new GameObject("ViewSlider").AddComponent<UISlider>();
-        new GameObject("Up").AddComponent<MaterialUpDown>();
-        new GameObject("Down").AddComponent<MaterialUpDown>();
-        NewStatusBar(GM);
+        Gai gai = NewWorks(Scene().GM);
         new GameObject("CommandProcessing").AddComponent<CommandProcessing>();
-        Gai gai = new GameObject("Gai").AddComponent<Gai>();
         Send(gai, "Start");
         (gai.Roofing, gai.SupplierTarget, gai.ActiveUP) = (true, "Clay", true);
 
