@@ -20,70 +20,54 @@ public partial class ResolutionFixer : MonoBehaviour
         ratioy = Screen.height * WorkingXorRatio;
         if (ChangeX)
         {
-            float x = transform.localScale.x * ratiox / ratioy;
-            Vector3 _vector3 = transform.localScale;
-            _vector3.x = x;
-            transform.localScale = _vector3;
+            Vector3 scale = transform.localScale;
+            scale.x = scale.x * ratiox / ratioy;
+            transform.localScale = scale;
             // Distance is measured from the camera, so objects spread apart or close in around it.
             // Example: a distance of 4 becomes 5, moving the object by +1.
             this.xdistance = transform.position.x - this.MainCamera.position.x;
             this.newxdistance = this.xdistance * (this.ratiox / this.ratioy);
-            float x_1 = transform.position.x + (this.newxdistance - this.xdistance);
-            Vector3 _vector3_1 = transform.position;
-            _vector3_1.x = x_1;
-            transform.position = _vector3_1;
+            Vector3 position = transform.position;
+            position.x += this.newxdistance - this.xdistance;
+            transform.position = position;
         }
 
         if (ChangeY)
         {
-            float y = transform.localScale.y * ratioy / ratiox;
-            Vector3 _vector3 = transform.localScale;
-            _vector3.y = y;
-            transform.localScale = _vector3;
+            Vector3 scale = transform.localScale;
+            scale.y = scale.y * ratioy / ratiox;
+            transform.localScale = scale;
             // Reuses the x fields to hold the y distance.
             this.xdistance = transform.position.y - this.MainCamera.position.y;
             this.newxdistance = this.xdistance * (this.ratioy / this.ratiox);
-            float y_1 = transform.position.y + (this.newxdistance - this.xdistance);
-            Vector3 _vector3_1 = transform.position;
-            _vector3_1.y = y_1;
-            transform.position = _vector3_1;
+            Vector3 position = transform.position;
+            position.y += this.newxdistance - this.xdistance;
+            transform.position = position;
         }
 
         if (ChangeXRotated)
         {
             // On a sideways object the local y axis lies along world x, so y is scaled.
-            float y = transform.localScale.y * ratiox / ratioy;
-            Vector3 _vector3 = transform.localScale;
-            _vector3.y = y;
-            transform.localScale = _vector3;
+            Vector3 scale = transform.localScale;
+            scale.y = scale.y * ratiox / ratioy;
+            transform.localScale = scale;
             this.xdistance = transform.position.x - this.MainCamera.position.x;
             this.newxdistance = this.xdistance * (this.ratiox / this.ratioy);
-            float x = transform.position.x + (this.newxdistance - this.xdistance);
-            Vector3 _vector3_1 = transform.position;
-            _vector3_1.x = x;
-            transform.position = _vector3_1;
+            Vector3 position = transform.position;
+            position.x += this.newxdistance - this.xdistance;
+            transform.position = position;
         }
 
         if (ChangeYRotated)
         {
-            float x = transform.localScale.x * ratioy / ratiox;
-            Vector3 _vector3 = transform.localScale;
-            _vector3.x = x;
-            transform.localScale = _vector3;
+            Vector3 scale = transform.localScale;
+            scale.x = scale.x * ratioy / ratiox;
+            transform.localScale = scale;
             this.xdistance = transform.position.y - this.MainCamera.position.y;
             this.newxdistance = this.xdistance * (this.ratioy / this.ratiox);
-            float y = transform.position.y + (this.newxdistance - this.xdistance);
-            Vector3 _vector3_1 = transform.position;
-            _vector3_1.y = y;
-            transform.position = _vector3_1;
+            Vector3 position = transform.position;
+            position.y += this.newxdistance - this.xdistance;
+            transform.position = position;
         }
-    }
-
-    public void Main()
-    {
-    }
-
-    public ResolutionFixer()
-    {
     }
 }
