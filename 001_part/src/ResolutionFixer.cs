@@ -10,8 +10,7 @@ public partial class ResolutionFixer : MonoBehaviour
     /// </summary>
     public void Start()
     {
-        // -1 is Unity's never-sleep value.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         HeightStore = Screen.height;
         WidthStore = Screen.width;
         // Example: 2400x1080 with WorkingYorRatio 9 and WorkingXorRatio 16 gives 21600/17280 =
