@@ -3,9 +3,9 @@ using UnityEngine;
 namespace GlassRoadAI {
 public class Bathhouse : BonusBuilding {
 	public Bathhouse() {
-		cost.goods[(int)Goods.WOOD] = 1;
-		cost.goods[(int)Goods.CROP] = 2;
-		cost.goods[(int)Goods.GRAVEL] = 1;
+		cost.goods[Goods.WOOD] = 1;
+		cost.goods[Goods.CROP] = 2;
+		cost.goods[Goods.GRAVEL] = 1;
     }
     /// <summary>
     /// One point for each Pond directly next to this building in the four directions; the checks

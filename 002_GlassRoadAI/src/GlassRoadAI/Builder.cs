@@ -9,7 +9,7 @@ namespace GlassRoadAI
     {
         public Builder()
         {
-            cost.goods[2] = 1;
+            cost.goods[Goods.FOOD] = 1;
         }
         public override void performAbility(GameState gs, int ability, List<GameState> dest)
         {

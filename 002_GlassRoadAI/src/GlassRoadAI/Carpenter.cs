@@ -10,8 +10,8 @@ namespace GlassRoadAI
         public Carpenter()
         {
             equivalentAbilities = false;
-            cost.goods[9] = 1;
-            ability0Gain.goods[5] = 1;
+            cost.goods[Goods.FOREST] = 1;
+            ability0Gain.goods[Goods.WOOD] = 1;
         }
 
         public override void performAbility(GameState gs, int ability, List<GameState> dest)

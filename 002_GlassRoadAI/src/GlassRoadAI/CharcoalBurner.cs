@@ -7,9 +7,9 @@ namespace GlassRoadAI
     {
         public CharcoalBurner()
         {
-            cost.goods[5] = 1;
-            ability0Gain.goods[3] = 3;
-            ability1Gain.goods[3] = 3;
+            cost.goods[Goods.WOOD] = 1;
+            ability0Gain.goods[Goods.COAL] = 3;
+            ability1Gain.goods[Goods.COAL] = 3;
         }
     }
 }

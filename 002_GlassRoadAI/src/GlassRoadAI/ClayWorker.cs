@@ -7,9 +7,9 @@ namespace GlassRoadAI
     {
         public ClayWorker()
         {
-            cost.goods[4] = 1;
-            ability0Gain.goods[7] = 2;
-            ability1Gain.goods[7] = 2;
+            cost.goods[Goods.WATER] = 1;
+            ability0Gain.goods[Goods.CLAY] = 2;
+            ability1Gain.goods[Goods.CLAY] = 2;
         }
     }
 }

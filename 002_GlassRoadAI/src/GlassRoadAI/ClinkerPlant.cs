@@ -3,9 +3,9 @@ using UnityEngine;
 namespace GlassRoadAI {
 public class ClinkerPlant : BonusBuilding {
     public ClinkerPlant() {
-        cost.goods[(int)Goods.WOOD] = 3;
-        cost.goods[(int)Goods.CROP] = 1;
-        cost.goods[(int)Goods.TRUNCHEON] = 3;
+        cost.goods[Goods.WOOD] = 3;
+        cost.goods[Goods.CROP] = 1;
+        cost.goods[Goods.TRUNCHEON] = 3;
     }
 
     /// <summary>
@@ -20,7 +20,7 @@ public class ClinkerPlant : BonusBuilding {
             for (int col = 0; col < landscape.width; col++) {
                 Building b = landscape.buildings[row, col];
                 if (b == null || b.type == Building.BuildingType.LANDSCAPE) continue;
-                points += b.cost.goods[(int)(Goods.GRAVEL)];
+                points += b.cost.goods[Goods.GRAVEL];
             }
         }
         return points;

@@ -3,9 +3,9 @@ using UnityEngine;
 namespace GlassRoadAI {
 public class CoalFacility : BonusBuilding {
     public CoalFacility() {
-        cost.goods[(int)Goods.WOOD] = 3;
-        cost.goods[(int)Goods.TRUNCHEON] = 3;
-        cost.goods[(int)Goods.GRAVEL] = 1;
+        cost.goods[Goods.WOOD] = 3;
+        cost.goods[Goods.TRUNCHEON] = 3;
+        cost.goods[Goods.GRAVEL] = 1;
     }
 
     public override float calcPoints(Player owner) {

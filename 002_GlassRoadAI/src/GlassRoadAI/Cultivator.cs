@@ -25,9 +25,9 @@ namespace GlassRoadAI
                 // just one.
                 GameState newGS1 = GameState.getInstance(newGS);
                 GameState newGS2 = GameState.getInstance(newGS);
-                newGS.player.landscape.buildGood(8, 1);
-                newGS1.player.landscape.buildGood(10, 1);
-                newGS2.player.landscape.buildGood(11, 1);
+                newGS.player.landscape.buildGood(Goods.POND, 1);
+                newGS1.player.landscape.buildGood(Goods.PIT, 1);
+                newGS2.player.landscape.buildGood(Goods.GROVE, 1);
                 dest.Add(newGS);
                 dest.Add(newGS1);
                 dest.Add(newGS2);

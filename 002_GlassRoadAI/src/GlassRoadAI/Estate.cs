@@ -3,10 +3,10 @@ using UnityEngine;
 namespace GlassRoadAI {
 public class Estate : BonusBuilding {
     public Estate() {
-        cost.goods[(int)Goods.WOOD] = 2;
-        cost.goods[(int)Goods.CROP] = 1;
-        cost.goods[(int)Goods.TRUNCHEON] = 0;
-        cost.goods[(int)Goods.GRAVEL] = 2;
+        cost.goods[Goods.WOOD] = 2;
+        cost.goods[Goods.CROP] = 1;
+        cost.goods[Goods.TRUNCHEON] = 0;
+        cost.goods[Goods.GRAVEL] = 2;
     }
 
     public override float calcPoints(Player owner) {

@@ -5,10 +5,10 @@ namespace GlassRoadAI {
 public class Extension : BonusBuilding {
     
     public Extension() {
-        cost.goods[(int)Goods.WOOD] = 1;
-        cost.goods[(int)Goods.CROP] = 0;
-        cost.goods[(int)Goods.TRUNCHEON] = 2;
-        cost.goods[(int)Goods.GRAVEL] = 1;
+        cost.goods[Goods.WOOD] = 1;
+        cost.goods[Goods.CROP] = 0;
+        cost.goods[Goods.TRUNCHEON] = 2;
+        cost.goods[Goods.GRAVEL] = 1;
     }
 
     /// <summary>

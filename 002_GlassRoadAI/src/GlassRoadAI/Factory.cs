@@ -4,10 +4,10 @@ using System.Collections.Generic;
 namespace GlassRoadAI {
 public class Factory : BonusBuilding {
     public Factory() {
-        cost.goods[(int)Goods.WOOD] = 4;
-        cost.goods[(int)Goods.CROP] = 0;
-        cost.goods[(int)Goods.TRUNCHEON] = 0;
-        cost.goods[(int)Goods.GRAVEL] = 3;
+        cost.goods[Goods.WOOD] = 4;
+        cost.goods[Goods.CROP] = 0;
+        cost.goods[Goods.TRUNCHEON] = 0;
+        cost.goods[Goods.GRAVEL] = 3;
     }
 
     /// <summary>

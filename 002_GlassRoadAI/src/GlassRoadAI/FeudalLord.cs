@@ -8,8 +8,8 @@ namespace GlassRoadAI
         public FeudalLord()
         {
             equivalentAbilities = false;
-            ability1Gain.goods[7] = 1;
-            ability1Gain.goods[5] = 1;
+            ability1Gain.goods[Goods.CLAY] = 1;
+            ability1Gain.goods[Goods.WOOD] = 1;
         }
     }
 }

@@ -9,8 +9,8 @@ namespace GlassRoadAI
     {
         public FishFarmer()
         {
-            cost.goods[3] = 1;
-            ability0Gain.goods[2] = 2;
+            cost.goods[Goods.COAL] = 1;
+            ability0Gain.goods[Goods.FOOD] = 2;
         }
 
         public override void performAbility(GameState gs, int ability, List<GameState> dest)
@@ -26,7 +26,7 @@ namespace GlassRoadAI
                     pay(newGS);
                 newGS.performedActions.Add("spa:" + (1 + ability));
                 // Counts from the pre-action state; gain caps at 7 and then rotates the wheel.
-                newGS.player.wheels.gain(2, gs.player.landscape.countGood(8));
+                newGS.player.wheels.gain(Goods.FOOD, gs.player.landscape.countGood(Goods.POND));
                 dest.Add(newGS);
             }
         }

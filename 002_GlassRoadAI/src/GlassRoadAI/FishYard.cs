@@ -3,10 +3,10 @@ using UnityEngine;
 namespace GlassRoadAI {
 public class FishYard : BonusBuilding {
     public FishYard() {
-        cost.goods[(int)Goods.WOOD] = 1;
-        cost.goods[(int)Goods.CROP] = 0;
-        cost.goods[(int)Goods.TRUNCHEON] = 2;
-        cost.goods[(int)Goods.GRAVEL] = 0;
+        cost.goods[Goods.WOOD] = 1;
+        cost.goods[Goods.CROP] = 0;
+        cost.goods[Goods.TRUNCHEON] = 2;
+        cost.goods[Goods.GRAVEL] = 0;
     }
 
     /// <summary>

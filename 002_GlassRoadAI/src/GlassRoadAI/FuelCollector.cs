@@ -10,9 +10,9 @@ namespace GlassRoadAI
     {
         public FuelCollector()
         {
-            cost.goods[4] = 1;
+            cost.goods[Goods.WATER] = 1;
             equivalentAbilities = false;
-            ability1Gain.goods[5] = 2;
+            ability1Gain.goods[Goods.WOOD] = 2;
         }
 
         public override void performAbility(GameState gs, int ability, List<GameState> dest)
@@ -24,7 +24,7 @@ namespace GlassRoadAI
                     pay(newGS);
                 newGS.performedActions.Add("spa:" + (1 + ability));
                 // Uses the hand size of the clone, which matches gs at this point.
-                newGS.player.wheels.gain(3, newGS.player.specialistsInHand.Count);
+                newGS.player.wheels.gain(Goods.COAL, newGS.player.specialistsInHand.Count);
                 dest.Add(newGS);
             }
             else

@@ -7,12 +7,12 @@ namespace GlassRoadAI
     {
         public Inn()
         {
-            cost.goods[5] = 2;
-            cost.goods[0] = 1;
-            cost.goods[6] = 1;
+            cost.goods[Goods.WOOD] = 2;
+            cost.goods[Goods.GLASS] = 1;
+            cost.goods[Goods.BRICK] = 1;
             fixedPoint = 3;
-            abilityCost.goods[3] = 1;
-            abilityGain.goods[2] = 2;
+            abilityCost.goods[Goods.COAL] = 1;
+            abilityGain.goods[Goods.FOOD] = 2;
         }
     }
 }

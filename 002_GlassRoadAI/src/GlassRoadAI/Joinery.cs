@@ -7,12 +7,12 @@ namespace GlassRoadAI
     {
         public Joinery()
         {
-            cost.goods[0] = 1;
-            cost.goods[7] = 3;
+            cost.goods[Goods.GLASS] = 1;
+            cost.goods[Goods.CLAY] = 3;
             fixedPoint = 2;
-            abilityCost.goods[5] = 1;
-            abilityCost.goods[9] = 1;
-            abilityGain.goods[2] = 4;
+            abilityCost.goods[Goods.WOOD] = 1;
+            abilityCost.goods[Goods.FOREST] = 1;
+            abilityGain.goods[Goods.FOOD] = 4;
         }
     }
 }

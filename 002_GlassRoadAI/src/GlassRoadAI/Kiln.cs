@@ -7,11 +7,11 @@ namespace GlassRoadAI
     {
         public Kiln()
         {
-            cost.goods[5] = 2;
-            cost.goods[6] = 2;
+            cost.goods[Goods.WOOD] = 2;
+            cost.goods[Goods.BRICK] = 2;
             fixedPoint = 3;
-            abilityCost.goods[3] = 1;
-            abilityGain.goods[7] = 2;
+            abilityCost.goods[Goods.COAL] = 1;
+            abilityGain.goods[Goods.CLAY] = 2;
         }
     }
 }

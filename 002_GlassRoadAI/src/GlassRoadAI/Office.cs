@@ -9,8 +9,8 @@ namespace GlassRoadAI
     {
         public Office()
         {
-            cost.goods[0] = 1;
-            cost.goods[7] = 1;
+            cost.goods[Goods.GLASS] = 1;
+            cost.goods[Goods.CLAY] = 1;
             fixedPoint = 2;
         }
 

@@ -11,8 +11,8 @@ namespace GlassRoadAI
         public PitWorker()
         {
             equivalentAbilities = false;
-            ability0Gain.goods[10] = 1;
-            ability0Gain.goods[7] = 1;
+            ability0Gain.goods[Goods.PIT] = 1;
+            ability0Gain.goods[Goods.CLAY] = 1;
         }
 
         public override void performAbility(GameState gs, int ability, List<GameState> dest)
@@ -30,9 +30,9 @@ namespace GlassRoadAI
                 newGS.performedActions.Add("spa:" + (1 + ability));
                 // Clone taken after payment and the log entry so both choices carry them.
                 GameState newGS2 = GameState.getInstance(newGS);
-                int peats = gs.player.landscape.countGood(10);
-                newGS.player.wheels.gain(1, peats);
-                newGS2.player.wheels.gain(7, peats);
+                int peats = gs.player.landscape.countGood(Goods.PIT);
+                newGS.player.wheels.gain(Goods.SAND, peats);
+                newGS2.player.wheels.gain(Goods.CLAY, peats);
                 dest.Add(newGS);
                 dest.Add(newGS2);
             }

@@ -10,7 +10,7 @@ namespace GlassRoadAI
         public PondBuilder()
         {
             equivalentAbilities = false;
-            ability0Gain.goods[8] = 1;
+            ability0Gain.goods[Goods.POND] = 1;
         }
 
         public override void performAbility(GameState gs, int ability, List<GameState> dest)
@@ -30,9 +30,9 @@ namespace GlassRoadAI
                 // Cloned after payment and logging, so both branches share them.
                 GameState newGS2 = GameState.getInstance(newGS);
                 // Reads the count from gs, so this action's own changes do not count.
-                int reeds = gs.player.landscape.countGood(8);
-                newGS.player.wheels.gain(1, reeds);
-                newGS2.player.wheels.gain(4, reeds);
+                int reeds = gs.player.landscape.countGood(Goods.POND);
+                newGS.player.wheels.gain(Goods.SAND, reeds);
+                newGS2.player.wheels.gain(Goods.WATER, reeds);
                 dest.Add(newGS);
                 dest.Add(newGS2);
             }

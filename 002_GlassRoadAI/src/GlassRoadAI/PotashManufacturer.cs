@@ -7,13 +7,13 @@ namespace GlassRoadAI
     {
         public PotashManufacturer()
         {
-            cost.goods[5] = 1;
-            cost.goods[7] = 1;
-            cost.goods[6] = 1;
+            cost.goods[Goods.WOOD] = 1;
+            cost.goods[Goods.CLAY] = 1;
+            cost.goods[Goods.BRICK] = 1;
             fixedPoint = 1;
-            abilityCost.goods[4] = 1;
-            abilityCost.goods[5] = 1;
-            abilityGain.goods[3] = 4;
+            abilityCost.goods[Goods.WATER] = 1;
+            abilityCost.goods[Goods.WOOD] = 1;
+            abilityGain.goods[Goods.COAL] = 4;
         }
     }
 }

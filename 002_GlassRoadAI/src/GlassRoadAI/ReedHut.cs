@@ -7,10 +7,10 @@ namespace GlassRoadAI
     {
         public ReedHut()
         {
-            cost.goods[7] = 1;
+            cost.goods[Goods.CLAY] = 1;
             fixedPoint = 0;
-            abilityCost.goods[8] = 1;
-            abilityGain.goods[5] = 2;
+            abilityCost.goods[Goods.POND] = 1;
+            abilityGain.goods[Goods.WOOD] = 2;
         }
     }
 }

@@ -9,8 +9,8 @@ namespace GlassRoadAI
     {
         public RoofingCompany()
         {
-            cost.goods[0] = 1;
-            cost.goods[7] = 3;
+            cost.goods[Goods.GLASS] = 1;
+            cost.goods[Goods.CLAY] = 3;
             fixedPoint = 3;
         }
 

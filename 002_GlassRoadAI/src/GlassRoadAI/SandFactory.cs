@@ -7,12 +7,12 @@ namespace GlassRoadAI
     {
         public SandFactory()
         {
-            cost.goods[5] = 3;
-            cost.goods[7] = 1;
-            cost.goods[6] = 1;
+            cost.goods[Goods.WOOD] = 3;
+            cost.goods[Goods.CLAY] = 1;
+            cost.goods[Goods.BRICK] = 1;
             fixedPoint = 2;
-            abilityCost.goods[2] = 1;
-            abilityGain.goods[1] = 2;
+            abilityCost.goods[Goods.FOOD] = 1;
+            abilityGain.goods[Goods.SAND] = 2;
         }
     }
 }

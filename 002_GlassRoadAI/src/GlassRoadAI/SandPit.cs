@@ -7,10 +7,10 @@ namespace GlassRoadAI
     {
         public SandPit()
         {
-            cost.goods[4] = 1;
+            cost.goods[Goods.WATER] = 1;
             fixedPoint = 0;
-            abilityCost.goods[4] = 1;
-            abilityGain.goods[1] = 2;
+            abilityCost.goods[Goods.WATER] = 1;
+            abilityGain.goods[Goods.SAND] = 2;
         }
     }
 }

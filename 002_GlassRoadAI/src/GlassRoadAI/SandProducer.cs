@@ -7,11 +7,11 @@ namespace GlassRoadAI
     {
         public SandProducer()
         {
-            cost.goods[5] = 1;
-            cost.goods[7] = 1;
+            cost.goods[Goods.WOOD] = 1;
+            cost.goods[Goods.CLAY] = 1;
             fixedPoint = 0;
-            abilityCost.goods[5] = 1;
-            abilityGain.goods[1] = 2;
+            abilityCost.goods[Goods.WOOD] = 1;
+            abilityGain.goods[Goods.SAND] = 2;
         }
     }
 }

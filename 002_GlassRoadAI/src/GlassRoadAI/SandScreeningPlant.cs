@@ -7,11 +7,11 @@ namespace GlassRoadAI
     {
         public SandScreeningPlant()
         {
-            cost.goods[5] = 3;
-            cost.goods[6] = 1;
+            cost.goods[Goods.WOOD] = 3;
+            cost.goods[Goods.BRICK] = 1;
             fixedPoint = 2;
-            abilityCost.goods[7] = 1;
-            abilityGain.goods[1] = 2;
+            abilityCost.goods[Goods.CLAY] = 1;
+            abilityGain.goods[Goods.SAND] = 2;
         }
     }
 }

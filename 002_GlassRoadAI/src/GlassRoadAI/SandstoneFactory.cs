@@ -7,11 +7,11 @@ namespace GlassRoadAI
     {
         public SandstoneFactory()
         {
-            cost.goods[5] = 2;
-            cost.goods[6] = 2;
+            cost.goods[Goods.WOOD] = 2;
+            cost.goods[Goods.BRICK] = 2;
             fixedPoint = 4;
-            abilityCost.goods[1] = 3;
-            abilityGain.goods[6] = 1;
+            abilityCost.goods[Goods.SAND] = 3;
+            abilityGain.goods[Goods.BRICK] = 1;
         }
     }
 }

@@ -7,12 +7,12 @@ namespace GlassRoadAI
     {
         public Sawmill()
         {
-            cost.goods[5] = 1;
-            cost.goods[7] = 2;
-            cost.goods[6] = 2;
+            cost.goods[Goods.WOOD] = 1;
+            cost.goods[Goods.CLAY] = 2;
+            cost.goods[Goods.BRICK] = 2;
             fixedPoint = 2;
-            abilityCost.goods[9] = 1;
-            abilityGain.goods[5] = 2;
+            abilityCost.goods[Goods.FOREST] = 1;
+            abilityGain.goods[Goods.WOOD] = 2;
         }
     }
 }

@@ -9,8 +9,8 @@ namespace GlassRoadAI
     {
         public ShinglesManufacturer()
         {
-            cost.goods[5] = 1;
-            cost.goods[7] = 3;
+            cost.goods[Goods.WOOD] = 1;
+            cost.goods[Goods.CLAY] = 3;
             fixedPoint = 1;
         }
 

@@ -8,9 +8,9 @@ namespace GlassRoadAI
         public SlashAndBurnFarmer()
         {
             equivalentAbilities = false;
-            cost.goods[9] = 1;
-            ability0Gain.goods[3] = 2;
-            ability1Gain.goods[2] = 2;
+            cost.goods[Goods.FOREST] = 1;
+            ability0Gain.goods[Goods.COAL] = 2;
+            ability1Gain.goods[Goods.FOOD] = 2;
         }
     }
 }

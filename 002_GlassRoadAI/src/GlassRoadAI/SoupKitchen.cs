@@ -7,11 +7,11 @@ namespace GlassRoadAI
     {
         public SoupKitchen()
         {
-            cost.goods[5] = 2;
-            cost.goods[7] = 2;
+            cost.goods[Goods.WOOD] = 2;
+            cost.goods[Goods.CLAY] = 2;
             fixedPoint = 1;
-            abilityCost.goods[4] = 1;
-            abilityGain.goods[2] = 2;
+            abilityCost.goods[Goods.WATER] = 1;
+            abilityGain.goods[Goods.FOOD] = 2;
         }
     }
 }

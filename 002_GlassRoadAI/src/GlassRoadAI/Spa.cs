@@ -7,12 +7,12 @@ namespace GlassRoadAI
     {
         public Spa()
         {
-            cost.goods[5] = 2;
-            cost.goods[0] = 2;
-            cost.goods[7] = 3;
+            cost.goods[Goods.WOOD] = 2;
+            cost.goods[Goods.GLASS] = 2;
+            cost.goods[Goods.CLAY] = 3;
             fixedPoint = 4;
-            abilityCost.goods[3] = 1;
-            abilityGain.goods[4] = 2;
+            abilityCost.goods[Goods.COAL] = 1;
+            abilityGain.goods[Goods.WATER] = 2;
         }
     }
 }

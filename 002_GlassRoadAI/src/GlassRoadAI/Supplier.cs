@@ -30,12 +30,12 @@ namespace GlassRoadAI
                 GameState newGS4 = GameState.getInstance(newGS);
                 GameState newGS5 = GameState.getInstance(newGS);
                 // Slots 2, 7, 5, 1, 4 and 3 each get 2, capped at 7 and then rotated.
-                newGS.player.wheels.gain(2, 2);
-                newGS1.player.wheels.gain(7, 2);
-                newGS2.player.wheels.gain(5, 2);
-                newGS3.player.wheels.gain(1, 2);
-                newGS4.player.wheels.gain(4, 2);
-                newGS5.player.wheels.gain(3, 2);
+                newGS.player.wheels.gain(Goods.FOOD, 2);
+                newGS1.player.wheels.gain(Goods.CLAY, 2);
+                newGS2.player.wheels.gain(Goods.WOOD, 2);
+                newGS3.player.wheels.gain(Goods.SAND, 2);
+                newGS4.player.wheels.gain(Goods.WATER, 2);
+                newGS5.player.wheels.gain(Goods.COAL, 2);
                 dest.Add(newGS);
                 dest.Add(newGS1);
                 dest.Add(newGS2);

@@ -7,10 +7,10 @@ namespace GlassRoadAI
     {
         public SwampHut()
         {
-            cost.goods[7] = 2;
+            cost.goods[Goods.CLAY] = 2;
             fixedPoint = 1;
-            abilityCost.goods[8] = 1;
-            abilityGain.goods[3] = 2;
+            abilityCost.goods[Goods.POND] = 1;
+            abilityGain.goods[Goods.COAL] = 2;
         }
     }
 }

@@ -7,11 +7,11 @@ namespace GlassRoadAI
     {
         public TreeNursery()
         {
-            cost.goods[7] = 2;
+            cost.goods[Goods.CLAY] = 2;
             fixedPoint = 0;
-            abilityCost.goods[11] = 1;
-            abilityGain.goods[5] = 2;
-            abilityGain.goods[2] = 1;
+            abilityCost.goods[Goods.GROVE] = 1;
+            abilityGain.goods[Goods.WOOD] = 2;
+            abilityGain.goods[Goods.FOOD] = 1;
         }
     }
 }

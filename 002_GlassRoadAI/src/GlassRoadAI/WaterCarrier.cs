@@ -7,12 +7,12 @@ namespace GlassRoadAI
     {
         public WaterCarrier()
         {
-            cost.goods[2] = 1;
+            cost.goods[Goods.FOOD] = 1;
             equivalentAbilities = false;
-            ability0Gain.goods[4] = 2;
-            ability0Gain.goods[5] = 1;
-            ability1Gain.goods[4] = 2;
-            ability1Gain.goods[1] = 1;
+            ability0Gain.goods[Goods.WATER] = 2;
+            ability0Gain.goods[Goods.WOOD] = 1;
+            ability1Gain.goods[Goods.WATER] = 2;
+            ability1Gain.goods[Goods.SAND] = 1;
         }
     }
 }

@@ -7,9 +7,9 @@ namespace GlassRoadAI
     {
         public Woodcutter()
         {
-            cost.goods[9] = 1;
-            ability0Gain.goods[5] = 2;
-            ability1Gain.goods[5] = 2;
+            cost.goods[Goods.FOREST] = 1;
+            ability0Gain.goods[Goods.WOOD] = 2;
+            ability1Gain.goods[Goods.WOOD] = 2;
         }
     }
 }

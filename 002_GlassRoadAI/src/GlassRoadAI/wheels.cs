@@ -8,8 +8,7 @@ namespace GlassRoadAI
     public class Wheels
     {
         /// <summary>
-        /// Good ids used by callers; pay, gain and countGood switch on these raw values, so they
-        /// must stay in step with the case labels there.
+        /// Good ids used by callers; pay, gain and countGood switch on these.
         /// </summary>
         public const int GLASS = 0;
         public const int SAND = 1;
@@ -92,15 +91,15 @@ namespace GlassRoadAI
 
             switch (good)
             {
-                case 0: glassWheel.pay(GlassWheel.GLASS); symbol = "gla"; break;
-                case 1: glassWheel.pay(GlassWheel.SAND); symbol = "san"; break;
-                case 6: brickWheel.pay(BrickWheel.BRICK); wheel = "brw"; symbol = "bri"; break;
-                case 7: brickWheel.pay(BrickWheel.CLAY); wheel = "brw"; symbol = "cla"; break;
-                case 4: glassWheel.pay(GlassWheel.WATER); symbol = "wat"; break;
-                case 5: glassWheel.pay(GlassWheel.WOOD); symbol = "woo"; break;
+                case GLASS: glassWheel.pay(GlassWheel.GLASS); symbol = "gla"; break;
+                case SAND: glassWheel.pay(GlassWheel.SAND); symbol = "san"; break;
+                case BRICK: brickWheel.pay(BrickWheel.BRICK); wheel = "brw"; symbol = "bri"; break;
+                case CLAY: brickWheel.pay(BrickWheel.CLAY); wheel = "brw"; symbol = "cla"; break;
+                case WATER: glassWheel.pay(GlassWheel.WATER); symbol = "wat"; break;
+                case WOOD: glassWheel.pay(GlassWheel.WOOD); symbol = "woo"; break;
                 // Food is taken from the wheel holding more; a tie takes it from the glass wheel.
                 // E.g. glass 2, brick 3 pays from brick.
-                case 2:
+                case FOOD:
                     if (glassWheel.goods[GlassWheel.FOOD] >= brickWheel.goods[BrickWheel.FOOD])
                     {
                         glassWheel.pay(GlassWheel.FOOD);
@@ -113,7 +112,7 @@ namespace GlassRoadAI
                         symbol = "foo";
                     }
                     break;
-                case 3:
+                case COAL:
                     if (glassWheel.goods[GlassWheel.COAL] >= brickWheel.goods[BrickWheel.COAL])
                         {
                             glassWheel.pay(GlassWheel.COAL);
@@ -146,15 +145,15 @@ namespace GlassRoadAI
             string wheel = "glw";
             switch (good)
             {
-                case 0: glassWheel.gain(GlassWheel.GLASS,count); symbol = "gla"; break;
-                case 1: glassWheel.gain(GlassWheel.SAND, count); symbol = "san";  break;
-                case 6: brickWheel.gain(BrickWheel.BRICK, count); wheel = "brw"; symbol = "bri"; break;
-                case 7: brickWheel.gain(BrickWheel.CLAY, count); wheel = "brw"; symbol = "cla"; break;
-                case 4: glassWheel.gain(GlassWheel.WATER, count); symbol = "wat"; break;
-                case 5: glassWheel.gain(GlassWheel.WOOD, count); symbol = "woo"; break;
+                case GLASS: glassWheel.gain(GlassWheel.GLASS,count); symbol = "gla"; break;
+                case SAND: glassWheel.gain(GlassWheel.SAND, count); symbol = "san";  break;
+                case BRICK: brickWheel.gain(BrickWheel.BRICK, count); wheel = "brw"; symbol = "bri"; break;
+                case CLAY: brickWheel.gain(BrickWheel.CLAY, count); wheel = "brw"; symbol = "cla"; break;
+                case WATER: glassWheel.gain(GlassWheel.WATER, count); symbol = "wat"; break;
+                case WOOD: glassWheel.gain(GlassWheel.WOOD, count); symbol = "woo"; break;
                 // Food is added to the wheel holding less, tie going to the glass wheel, keeping
                 // the two wheels' food balanced.
-                case 2:
+                case FOOD:
                     if (glassWheel.goods[GlassWheel.FOOD] <= brickWheel.goods[BrickWheel.FOOD])
                     {
                         glassWheel.gain(GlassWheel.FOOD, count);
@@ -167,7 +166,7 @@ namespace GlassRoadAI
                         symbol = "foo";
                     }
                     break;
-                case 3:
+                case COAL:
                     if (glassWheel.goods[GlassWheel.COAL] <= brickWheel.goods[BrickWheel.COAL]) 
                     {
                         glassWheel.gain(GlassWheel.COAL,count);
@@ -205,14 +204,14 @@ namespace GlassRoadAI
         {
             switch (good)
             {
-                case 0: return glassWheel.goods[GlassWheel.GLASS];
-                case 1: return glassWheel.goods[GlassWheel.SAND];
-                case 6: return brickWheel.goods[BrickWheel.BRICK];
-                case 7: return brickWheel.goods[BrickWheel.CLAY];
-                case 4: return glassWheel.goods[GlassWheel.WATER];
-                case 5: return glassWheel.goods[GlassWheel.WOOD];
-                case 2: return glassWheel.goods[GlassWheel.FOOD] + brickWheel.goods[BrickWheel.FOOD];
-                case 3: return glassWheel.goods[GlassWheel.COAL] + brickWheel.goods[BrickWheel.COAL];
+                case GLASS: return glassWheel.goods[GlassWheel.GLASS];
+                case SAND: return glassWheel.goods[GlassWheel.SAND];
+                case BRICK: return brickWheel.goods[BrickWheel.BRICK];
+                case CLAY: return brickWheel.goods[BrickWheel.CLAY];
+                case WATER: return glassWheel.goods[GlassWheel.WATER];
+                case WOOD: return glassWheel.goods[GlassWheel.WOOD];
+                case FOOD: return glassWheel.goods[GlassWheel.FOOD] + brickWheel.goods[BrickWheel.FOOD];
+                case COAL: return glassWheel.goods[GlassWheel.COAL] + brickWheel.goods[BrickWheel.COAL];
             }
             throw new Exception("Wheels::countGoods");
         }
