@@ -10,8 +10,8 @@ namespace GlassRoadAI
         public ForestManager()
         {
             equivalentAbilities = false;
-            ability0Gain.goods[5] = 1;
-            ability0Gain.goods[11] = 1;
+            ability0Gain.goods[Goods.WOOD] = 1;
+            ability0Gain.goods[Goods.GROVE] = 1;
         }
 
         public override void performAbility(GameState gs, int ability, List<GameState> dest)
@@ -29,9 +29,9 @@ namespace GlassRoadAI
                 newGS.performedActions.Add("spa:" + (1 + ability));
                 GameState newGS2 = GameState.getInstance(newGS);
                 // Counted on gs, before this action touched the clone.
-                int forests = gs.player.landscape.countGood(11);
-                newGS.player.wheels.gain(2, forests);
-                newGS2.player.wheels.gain(5, forests);
+                int groves = gs.player.landscape.countGood(Goods.GROVE);
+                newGS.player.wheels.gain(Goods.FOOD, groves);
+                newGS2.player.wheels.gain(Goods.WOOD, groves);
                 dest.Add(newGS);
                 dest.Add(newGS2);
             }

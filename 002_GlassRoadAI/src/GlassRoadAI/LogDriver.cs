@@ -18,8 +18,8 @@ namespace GlassRoadAI
             resultGs.performedActions.Add(abilityAbbr + ":" + GetType().ToString().Split('.')[1]);
             // The count is read from the source state, so the gain does not depend on changes
             // already made to the clone.
-            int numOfForests = gs.player.wheels.countGood(Settings.WATER);
-            resultGs.player.wheels.gain(Settings.CARVING,numOfForests);
+            int numOfWater = gs.player.wheels.countGood(Settings.WATER);
+            resultGs.player.wheels.gain(Settings.CARVING,numOfWater);
             dest.Add(resultGs);
         }
     }

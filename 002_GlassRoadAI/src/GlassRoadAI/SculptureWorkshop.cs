@@ -19,8 +19,8 @@ namespace GlassRoadAI
             resultGs.performedActions.Add(abilityAbbr + ":" + GetType().ToString().Split('.')[1]);
             // The count comes from the source state's wheels, and one wheel is gained per unit
             // counted.
-            int numOfGroves = gs.player.wheels.countGood(Settings.CARVING);
-            resultGs.player.wheels.gain(Settings.WHEEL,numOfGroves);
+            int numOfCarvings = gs.player.wheels.countGood(Settings.CARVING);
+            resultGs.player.wheels.gain(Settings.WHEEL,numOfCarvings);
             dest.Add(resultGs);
         }
     }

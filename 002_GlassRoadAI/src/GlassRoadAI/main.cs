@@ -70,15 +70,15 @@ namespace GlassRoadAI
         {
            
             float sumPoints = 0.0f;
-            int num = 20;
+            int numGames = 20;
             // Forcing a full collection first gives each simulation the same memory baseline.
             long memory = GC.GetTotalMemory(true);
-            for(int i=0;i<num;i++) 
+            for(int i=0;i<numGames;i++) 
             {
                 sumPoints += runSimulation(memory);
             }
             Console.WriteLine();
-            Console.WriteLine("AVGPOINTS: " + sumPoints/num);
+            Console.WriteLine("AVGPOINTS: " + sumPoints/numGames);
 
         }
     }
