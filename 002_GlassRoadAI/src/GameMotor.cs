@@ -91,7 +91,7 @@ public class GameMotor : MonoBehaviour
 
 	private void Awake()
 	{
-		Screen.sleepTimeout=(int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		startTime = Time.time;
 		Debug.Log("START");
 		PlayerPrefs.SetInt("Tavern",0);
@@ -122,7 +122,7 @@ public class GameMotor : MonoBehaviour
 			Debug.Log("MID:"+myID);
 		}
 
-		Screen.sleepTimeout=(int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout=SleepTimeout.NeverSleep;
 		NumberOfPlayers = PlayerPrefs.GetInt("NumberOfPlayers");
 		switch (NumberOfPlayers) {
 		case 1:
@@ -761,15 +761,15 @@ public class GameMotor : MonoBehaviour
 		Loaded = true;
 	}
 	/// <summary>
-	/// counter is a 1-based player number. It indexes skin at counter-1 and the numbered sprite
+	/// player is a 1-based player number. It indexes skin at player-1 and the numbered sprite
 	/// names.
 	/// </summary>
-	public IEnumerator ChangeSkin(int counter)
+	public IEnumerator ChangeSkin(int player)
 	{
 		// The very first call skips the fade, so the opening view shows without a transition.
 		if(firstSkin==false)
 		{
-			CFade.transform.GetChild(0).GetComponent<UISprite>().spriteName = skin[counter-1];
+			CFade.transform.GetChild(0).GetComponent<UISprite>().spriteName = skin[player-1];
 			StartCoroutine(CFade.FadeChange(2f,15,0.7f));
 			while(CFade.isFadeed==false)
 			{
@@ -779,7 +779,7 @@ public class GameMotor : MonoBehaviour
 		firstSkin=false;
 		yield return new WaitForSeconds(0.1f);
 		Debug.Log("ChangeSkin");
-		Debug.Log("CS "+counter);
+		Debug.Log("CS "+player);
 		// Every player's panels are first pushed behind with depth -2, then only the active
 		// player's panels are raised. Skipping the reset would leave several players' boards
 		// visible at once.
@@ -802,8 +802,8 @@ public class GameMotor : MonoBehaviour
 		{
 			for(int i=0;i<2;i++)
 			{
-				wheelBottomCover[i].spriteName="BottomCover"+counter;
-				wheelTopCover[i].spriteName="TopCover"+counter;
+				wheelBottomCover[i].spriteName="BottomCover"+player;
+				wheelTopCover[i].spriteName="TopCover"+player;
 			}
 		}
 		if(Multiplayer)
@@ -842,16 +842,16 @@ public class GameMotor : MonoBehaviour
 			MustCardTop[i].SetActive(false);
 			MustCardDown[i].SetActive(false);
 		}
-		if(Multiplayer && counter!=CurrentPlayer)
+		if(Multiplayer && player!=CurrentPlayer)
 		{
-			Transform hand = CardList[counter].transform.GetChild(0);
+			Transform hand = CardList[player].transform.GetChild(0);
 			for(int i=0;i<hand.childCount;i++)
 			{
-				hand.GetChild(i).GetComponent<UISprite>().spriteName="CardCover"+counter;
+				hand.GetChild(i).GetComponent<UISprite>().spriteName="CardCover"+player;
 			}
 		}
 		LandScapeManager LSM = GameObject.Find("LandScapeManager").GetComponent<LandScapeManager>();
-		StartCoroutine(LSM.SetName(counter));
+		StartCoroutine(LSM.SetName(player));
 		switch(NumberOfPlayers)
 		{
 		// Shields for empty seats are swapped to filler sprites and lose their Spectator
@@ -887,12 +887,12 @@ public class GameMotor : MonoBehaviour
 			Shield4.spriteName="shield_boar_inactive_V";
 			break;
 		}
-		switch(counter)
+		switch(player)
 		{
 		case 1:
 			if(Multiplayer)
 			{
-				LandScapeSmall[counter].depth=1;
+				LandScapeSmall[player].depth=1;
 			}
 			Shield1.spriteName="shield_swan_V";
 			Player1BP.depth=6;
@@ -918,7 +918,7 @@ public class GameMotor : MonoBehaviour
 		case 2:
 			if(Multiplayer)
 			{
-				LandScapeSmall[counter].depth=1;
+				LandScapeSmall[player].depth=1;
 			}
 			Shield2.spriteName="shield_deer_V";
 			Player2BP.depth=6;
@@ -944,7 +944,7 @@ public class GameMotor : MonoBehaviour
 		case 3:
 			if(Multiplayer)
 			{
-				LandScapeSmall[counter].depth=1;
+				LandScapeSmall[player].depth=1;
 			}
 			Shield3.spriteName="shield_owl_V";
 			Player3BP.depth=6;
@@ -970,7 +970,7 @@ public class GameMotor : MonoBehaviour
 		case 4:
 			if(Multiplayer)
 			{
-				LandScapeSmall[counter].depth=1;
+				LandScapeSmall[player].depth=1;
 			}
 			Shield4.spriteName="shield_boar_V";
 			Player4BP.depth=6;
@@ -2011,8 +2011,7 @@ public class GameMotor : MonoBehaviour
 		{
 			GameObject SpecCard = GameObject.Find("Player"+i+"Cards/SpecialistCard");
 			Destroy (SpecCard);
-			GameObject CardP = CardPlace[i];
-			UISprite CardPlaceSprite = CardP.GetComponent<UISprite>();
+			UISprite CardPlaceSprite = CardPlace[i].GetComponent<UISprite>();
 			CardPlaceSprite.enabled=false;
 			CardPlaceSprite.spriteName = "CardCover"+i;
 		}
@@ -2079,7 +2078,7 @@ public class GameMotor : MonoBehaviour
 	/// The lock is kept in PlayerPrefs, where 1 means locked and 0 means unlocked, so other scripts
 	/// read it from there.
 	/// </summary>
-	public void TurnOnOffCards(bool value,string st)
+	public void TurnOnOffCards(bool value,string caller)
 	{
 		if(value==false)
 		{

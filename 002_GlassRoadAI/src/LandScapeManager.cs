@@ -69,7 +69,7 @@ public class LandScapeManager : MonoBehaviour {
 	public UIAtlas LSA;
 	
 	//Aktuális LS 
-	private Transform gameObj1;
+	private Transform currentSpace;
 	
 	//Pondd, Grove, Pit számozáshoz
 	public int LSCAdjacents;
@@ -88,7 +88,7 @@ public class LandScapeManager : MonoBehaviour {
 	
 	//aktuális building Neve
 	private string Name;
-	private string[] tmp = new string[20];
+	private string[] bonusCardNames = new string[20];
 	
 	public bool HaveTitles; 						//HaveTitles kapcsolóval ellenőrizhető hogy van e BG és GM címke a masterjeine-en
 	private bool HaveStartTitles = false;
@@ -683,15 +683,15 @@ public class LandScapeManager : MonoBehaviour {
 		// The target space is found by name, so this only works while the space still has its
 		// "Place…" name. After this loop it is renamed to the building, and the large-map loop
 		// below has to match the same name.
-		string tmp = PlayerPrefs.GetString("Place");
+		string placeName = PlayerPrefs.GetString("Place");
 		foreach(Transform Space in LandscapeSmall[this.Player]){
-			if(Space.name == tmp){
+			if(Space.name == placeName){
 				
-				gameObj1 = Space;
+				currentSpace = Space;
 				
 				UISprite PPA;
 				
-				PPA = gameObj1.GetComponent<UISprite>();
+				PPA = currentSpace.GetComponent<UISprite>();
 				LSC = Space.GetComponent<LandScapeCard>();
 				LSC.OldName = Space.name;
 				
@@ -722,7 +722,7 @@ public class LandScapeManager : MonoBehaviour {
 				// number.
 				if(Space.name == "Pond" || Space.name == "Pit" || Space.name == "Grove"){
 					isStartBuilding = false;
-					Card = Instantiate(Resources.Load<GameObject>(Space.name)) as GameObject;
+					Card = Instantiate(Resources.Load<GameObject>(Space.name));
 				}
 				
 				if(Space.name == "Grove"){
@@ -770,7 +770,7 @@ public class LandScapeManager : MonoBehaviour {
 					Debug.Log(Space.tag);
 					Debug.Log(Space.name);
 					
-					Card = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name)) as GameObject;
+					Card = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name));
 					
 					Debug.Log(PlayerPrefs.GetString("SelectedBuildingTag"));
 					
@@ -920,7 +920,7 @@ public class LandScapeManager : MonoBehaviour {
 					}
 					
 					
-					GameObject BonusCard2 = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name)) as GameObject;
+					GameObject BonusCard2 = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name));
 					BonusCard2.transform.parent = BonusScroll[PID].transform;
 					
 					// The row comes from BonusCounter before the increment further down. Start
@@ -1055,7 +1055,7 @@ public class LandScapeManager : MonoBehaviour {
 						PID = PlayerID;
 					}
 					
-					GameObject ProcessingCard2 = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name)) as GameObject;
+					GameObject ProcessingCard2 = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name));
 					ProcessingCard2.transform.parent = ProcessingScroll[PID].transform;
 					
 					// Processing cards sit 80 units apart. ProcessingCounter is raised only after
@@ -1127,7 +1127,7 @@ public class LandScapeManager : MonoBehaviour {
 		
 		//Large Titleshoz is ugyan ez az eljárás!
 		foreach(Transform Space in LandscapeLarge[this.Player]){
-			if(Space.name == tmp){
+			if(Space.name == placeName){
 				//Large méretű kijelölt LS
 				Space.name = PlayerPrefs.GetString("SelectedBuildingName");
 				Debug.Log("sssss:" + Space.name);
@@ -1138,14 +1138,14 @@ public class LandScapeManager : MonoBehaviour {
 				
 				
 				if(Space.name == "Pond" || Space.name == "Pit" || Space.name == "Grove"){
-					Card2 = Instantiate(Resources.Load<GameObject>(Space.name)) as GameObject;
+					Card2 = Instantiate(Resources.Load<GameObject>(Space.name));
 					
 					Destroy(Card2.GetComponent<UISpriteAnimation>());
 					
 				} //Itt épp odafigyelünk mélyen hogy mindenhez járjon le a building properties.
 				else{
 					Space.tag = PlayerPrefs.GetString("SelectedBuildingTag");
-					Card2 = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name)) as GameObject;
+					Card2 = Instantiate(Resources.Load<GameObject>(Space.tag + "s/" + Space.name));
 					Debug.Log(Space.tag + "s/" + Space.name);
 					StartCoroutine(SetBuildingName(Card2.transform));
 					
@@ -1275,8 +1275,8 @@ public class LandScapeManager : MonoBehaviour {
 		int count = BonusList.transform.childCount;
 				
 		// The whole bonus list is rebuilt, so each card's LandScapeCard link is saved here before
-		// the card is destroyed. tmp has 20 slots, so more than 20 remaining cards would overflow
-		// it.
+		// the card is destroyed. bonusCardNames has 20 slots, so more than 20 remaining cards
+		// would overflow it.
 		tmpLSC = new LandScapeCard[count];
 		
 		for(int i = 0; i < count; i++){
@@ -1290,16 +1290,16 @@ public class LandScapeManager : MonoBehaviour {
 				
 			}else tmpLSC[i] = null;
 			
-			tmp[i] = BonusList.transform.GetChild(i).name;
+			bonusCardNames[i] = BonusList.transform.GetChild(i).name;
 			Destroy (BonusList.transform.GetChild(i).gameObject);
 			
 		}
 		
 		for(int i = 0; i < count; i++){
 			
-			Debug.Log(tmp[i]);
+			Debug.Log(bonusCardNames[i]);
 			
-			GameObject BonusCard = Instantiate(Resources.Load<GameObject>("BonusBuildings/" + tmp[i])) as GameObject;
+			GameObject BonusCard = Instantiate(Resources.Load<GameObject>("BonusBuildings/" + bonusCardNames[i]));
 			BonusCard.transform.parent = BonusScroll[this.Player].transform;
 			
 			// Cards are laid out again from index 0, 90 units apart, closing the gap left by the
@@ -1321,7 +1321,7 @@ public class LandScapeManager : MonoBehaviour {
 			SBC = BonusCard.GetComponent<SelectBuildingCard>(); //Ezt lehetne globalizálni de nem javaslom a belső működését nem ismerjük eléggé
 			Destroy(SBC);
 			
-			BonusCard.name = tmp[i];
+			BonusCard.name = bonusCardNames[i];
 			
 			StartCoroutine(SetName(this.Player));
 		}

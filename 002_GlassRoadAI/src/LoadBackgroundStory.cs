@@ -43,7 +43,7 @@ public class LoadBackgroundStory : MonoBehaviour {
         {
             child.active = true;
         }
-        backgroundStory = Instantiate(backgroundStoryResource) as GameObject;
+        backgroundStory = Instantiate(backgroundStoryResource);
         backgroundStory.transform.parent = panel.transform;
         backgroundStory.transform.localPosition = new Vector3(0, 0, 0);
         // The 0.1 scale matches the other help pages loaded into the same panel.

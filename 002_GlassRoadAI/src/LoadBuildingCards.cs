@@ -57,7 +57,7 @@ public class LoadBuildingCards : MonoBehaviour
         {
             
             
-           page= Instantiate(Page) as GameObject;
+           page= Instantiate(Page);
            page.transform.SetParent(panel.transform);
             pageRectTransform = page.GetComponent<RectTransform>();
             pageRectTransform.localScale = new Vector3(0.1f, 0.1f, 0.1f);

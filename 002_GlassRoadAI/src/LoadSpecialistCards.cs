@@ -34,7 +34,7 @@ public class LoadSpecialistCards : MonoBehaviour {
     /// </summary>
     void OnMouseUp()
     {
-        specialistCards = Instantiate(specialistCardsResourcesEng) as GameObject;
+        specialistCards = Instantiate(specialistCardsResourcesEng);
         specialistCards.transform.SetParent(panel.transform);
         specialistCards.transform.localPosition = new Vector3(0, 0, 0);
         specialistCards.transform.localScale = new Vector3(0.1f, 0.1f, 0.1f);

@@ -242,7 +242,7 @@ public class LoadStatistics : MonoBehaviour
         Debug.Log("PTT");
         for (int i = 0; i < rows.Count; i++)
         {
-            row = Instantiate(rowResource) as GameObject;
+            row = Instantiate(rowResource);
             row.transform.SetParent(grid.transform);
             row.transform.localScale = new Vector3(1, 1, 1);
             // The suffix keeps instantiated rows apart by their sorted position.

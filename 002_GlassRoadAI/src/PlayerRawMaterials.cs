@@ -477,13 +477,12 @@ public class PlayerRawMaterials : MonoBehaviour {
 		/// available, as Update does; otherwise counts can go negative. It also moves no resource
 		/// dial, only the B/G pointers.
 		/// </summary>
-		private void prc_function(int PlayerID, string material1)
+		private void prc_function(int PlayerID, string material)
 		{
             Debug.Log("PRC");
             PlayAudio.PlaySound("produced");
 
             int i = PlayerID;
-            string material = material1;
             // Sets color from PlayerID here because an RPC on a remote client arrives without
             // Update having set it.
             playerNameColor(PlayerID);
@@ -516,19 +515,18 @@ public class PlayerRawMaterials : MonoBehaviour {
             }
 
             // Both pointers are refreshed on every call, even the one whose count did not change.
-            iTween.RotateTo(BPointer[i], new Vector3(0f, 0f, (float)((B[i]) * -30f)), 0.5f);
-            iTween.RotateTo(GPointer[i], new Vector3(0f, 0f, (float)((G[i]) * -30f)), 0.5f);
+            iTween.RotateTo(BPointer[i], new Vector3(0f, 0f, B[i] * -30f), 0.5f);
+            iTween.RotateTo(GPointer[i], new Vector3(0f, 0f, G[i] * -30f), 0.5f);
         }
 
 		/// <summary>
 		/// The RPC entry point, so every client applies the same conversion for PlayerID.
 		/// </summary>
 		[PunRPC]
-		public void prc_multi(int PlayerID, string material1){
+		public void prc_multi(int PlayerID, string material){
 		    
 
-            int i = PlayerID;
-        prc_function(PlayerID,material1);
+        prc_function(PlayerID,material);
         }
 
 		private void playerNameColor(int id) {
