@@ -28,14 +28,14 @@ public class BonusBuildingProperties : MonoBehaviour
 		owner.wheels.glassWheel.goods[GlassRoadAI.GlassWheel.COAL] = PRM.GCoalValue[ID];
 		owner.wheels.glassWheel.goods[GlassRoadAI.GlassWheel.WATER] = PRM.WaterValue[ID];
 		owner.wheels.glassWheel.goods[GlassRoadAI.GlassWheel.WOOD] = PRM.TreeValue[ID];
-		for (int i = 0; i < 5; i++)
+		for (int i = 0; i < GlassRoadAI.Settings.lsHeight; i++)
 		{
-			for (int j = 0; j < 4; j++)
+			for (int j = 0; j < GlassRoadAI.Settings.lsWidth; j++)
 			{
 				owner.landscape.buildings[i, j] = PU.Landscape[ID, i, j] == "Place" ? null : GlassRoadAI.Building.instantiate(PU.Landscape[ID, i, j]);
 			}
 		}
-		for (int i = 0; i < 3; i++)
+		for (int i = 0; i < GlassRoadAI.Settings.lsStartBuildingNum; i++)
 		{
 			owner.landscape.startBuildings[i] = GlassRoadAI.Building.instantiate(PU.StartBuildings[ID, i]);
 		}

@@ -208,15 +208,15 @@ public class Player1 : MonoBehaviour {
 		if (cardNum > 0) {
 			// Reads the hand from the scene's card grid for the seat GameMotor says is current.
 			// The grid must have at least five children.
-			GameObject Card = GameObject.Find ("CardList" + GM.CurrentPlayer + "Grid");
+			GameObject cardList = GameObject.Find ("CardList" + GM.CurrentPlayer + "Grid");
 			UnityEngine.Debug.Log ("[" + cardNum + "]Card in AI hand:");
 			for (int i = 0; i < 5; i++) {
-				Transform Card1 = Card.transform.GetChild (i);
+				Transform card = cardList.transform.GetChild (i);
 				// Children named "Eaten" are used-up slots and are left out of the hand, so the
 				// hand can hold fewer than five cards.
-				if (Card1.name != "Eaten") {
-					UnityEngine.Debug.Log (Card1.name);
-					gs.player.specialistsInHand.Add (GlassRoadAI.Specialist.instantiate (Card1.name));
+				if (card.name != "Eaten") {
+					UnityEngine.Debug.Log (card.name);
+					gs.player.specialistsInHand.Add (GlassRoadAI.Specialist.instantiate (card.name));
 				}
 			}
 		}

@@ -204,14 +204,14 @@ public class Player2 : MonoBehaviour {
 		if (cardNum > 0) {
 			// The grid name comes from GM.CurrentPlayer, and five children are read, so the grid
 			// needs at least five.
-			GameObject Card = GameObject.Find ("CardList" + GM.CurrentPlayer + "Grid");
+			GameObject cardList = GameObject.Find ("CardList" + GM.CurrentPlayer + "Grid");
 			UnityEngine.Debug.Log ("[" + cardNum + "]Card in AI hand:");
 			for (int i = 0; i < 5; i++) {
-				Transform Card1 = Card.transform.GetChild (i);
+				Transform card = cardList.transform.GetChild (i);
 				// "Eaten" slots are skipped, so the hand can be shorter than specialistsInHand.
-				if (Card1.name != "Eaten") {
-					UnityEngine.Debug.Log (Card1.name);
-					gs.player.specialistsInHand.Add (GlassRoadAI.Specialist.instantiate (Card1.name));
+				if (card.name != "Eaten") {
+					UnityEngine.Debug.Log (card.name);
+					gs.player.specialistsInHand.Add (GlassRoadAI.Specialist.instantiate (card.name));
 				}
 			}
 		}

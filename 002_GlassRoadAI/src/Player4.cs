@@ -196,18 +196,18 @@ public class Player4 : MonoBehaviour {
             // The hand grid is looked up by GM.CurrentPlayer, not by seat 4, so it has to be the
             // fourth seat's turn when this runs. The grid needs five children, and ones named
             // "Eaten" are cards that were already used.
-            GameObject Card = GameObject.Find("CardList" + GM.CurrentPlayer + "Grid");
+            GameObject cardList = GameObject.Find("CardList" + GM.CurrentPlayer + "Grid");
 
             for (int j = 0; j < 5; j++) 
             {
-                Transform children = Card.transform.GetChild(j);
+                Transform card = cardList.transform.GetChild(j);
 
                 Debug.Log("[" + SCIH + "]" + "Card in AI hand:");
 
-                if (children.name != "Eaten") 
+                if (card.name != "Eaten") 
                 {
-                    Debug.Log(children.name);
-                    gameState.player.specialistsInHand.Add(GlassRoadAI.Specialist.instantiate(children.name));
+                    Debug.Log(card.name);
+                    gameState.player.specialistsInHand.Add(GlassRoadAI.Specialist.instantiate(card.name));
                     
                 }
                 
@@ -230,12 +230,12 @@ public class Player4 : MonoBehaviour {
 		if (GM.CardFunctions == 2)
         {
             Debug.Log("JUST_PLAYED");
-            gameState.player.currentSpecialistState = 10;
+            gameState.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.JUST_PLAYED;
 		}
 		else 
         {
             Debug.Log("FORCED");
-            gameState.player.currentSpecialistState = 20;
+            gameState.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.FORCED;
         }
 		
 

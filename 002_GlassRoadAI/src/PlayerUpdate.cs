@@ -63,7 +63,7 @@ public class PlayerUpdate : MonoBehaviour
 	/// </summary>
 	private GlassRoadAI.Strategy[] aiStrategy = new GlassRoadAI.Strategy[5];
 	
-	private string column;
+	private string rowText;
 	// Use this for initialization
 	void Start () 
 	{
@@ -137,10 +137,10 @@ public class PlayerUpdate : MonoBehaviour
 			{
 				for(int i = 0; i < 4; i++)
 				{
-					column = column + Landscape[1, j, i] + " ";
+					rowText = rowText + Landscape[1, j, i] + " ";
 				}
-				Debug.Log(column);
-				column = string.Empty;
+				Debug.Log(rowText);
+				rowText = string.Empty;
 			}
 		}
 	}
@@ -266,15 +266,15 @@ public class PlayerUpdate : MonoBehaviour
 		{
 			// Here the hand grid is found by ID, so any seat can be handled, unlike Player4. The
 			// grid must have at least five children.
-			GameObject Card = GameObject.Find("CardList" + ID + "Grid");
+			GameObject cardList = GameObject.Find("CardList" + ID + "Grid");
 
 			Debug.Log("[" + SCIH + "]" + "Card in AI hand:");
 			for (int i = 0; i < 5; i++)
 			{
-				Transform children = Card.transform.GetChild(i);
-				if(children.name != "Eaten"){
-					Debug.Log(children.name);
-					gameState.player.specialistsInHand.Add(GlassRoadAI.Specialist.instantiate(children.name));
+				Transform card = cardList.transform.GetChild(i);
+				if(card.name != "Eaten"){
+					Debug.Log(card.name);
+					gameState.player.specialistsInHand.Add(GlassRoadAI.Specialist.instantiate(card.name));
 				}
 			}
 		}
@@ -293,12 +293,12 @@ public class PlayerUpdate : MonoBehaviour
 		if (GM.CardFunctions == 2)
 		{
             Debug.Log("JUST_PLAYED");
-            gameState.player.currentSpecialistState = 10;
+            gameState.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.JUST_PLAYED;
 		}
 		else 
 		{
             Debug.Log("FORCED");
-			gameState.player.currentSpecialistState = 20;
+			gameState.player.currentSpecialistState = GlassRoadAI.Player.SpecialistStates.FORCED;
 		}
 		
 		GlassRoadAI.Simulation simulation = new GlassRoadAI.Simulation();
