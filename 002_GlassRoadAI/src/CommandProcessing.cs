@@ -476,8 +476,7 @@ public class CommandProcessing : Photon.MonoBehaviour
     [PunRPC]
     public void scr_multi(int PlayerID, string score)
     {
-        int ID = PlayerID;
-        StartCoroutine(scr_function(ID, score));
+        StartCoroutine(scr_function(PlayerID, score));
     }
     #endregion
     #region reh
@@ -653,11 +652,9 @@ public class CommandProcessing : Photon.MonoBehaviour
         }
     }
     [PunRPC]
-    public void reh_multi(int PlayerID1, string card11, string card21, string card31, string card41, string card51)
+    public void reh_multi(int PlayerID1, string card1, string card2, string card3, string card4, string card5)
     {
-        int ID = PlayerID1;
-        string[] card = new string[5] { card11, card21, card31, card41, card51 };
-        StartCoroutine(reh_function(ID, card[0], card[1], card[2], card[3], card[4]));
+        StartCoroutine(reh_function(PlayerID1, card1, card2, card3, card4, card5));
     }
     #endregion
     #region reh1P
@@ -707,11 +704,11 @@ public class CommandProcessing : Photon.MonoBehaviour
         {
             UISprite Button = kidlette.GetComponent<UISprite>();
             Button.color = Color.white;
-            foreach (Transform DB in kidlette)
+            foreach (Transform cardChild in kidlette)
             {
-                if (DB.name.StartsWith("Denied"))
+                if (cardChild.name.StartsWith("Denied"))
                 {
-                    Destroy(DB.gameObject);
+                    Destroy(cardChild.gameObject);
                 }
             }
             SelectCard SCard = kidlette.GetComponent<SelectCard>();
@@ -874,9 +871,9 @@ public class CommandProcessing : Photon.MonoBehaviour
             }
         }
         yield return new WaitForSeconds(0.5f);
-        SelectCard SelectCardScript2 = Card.GetComponent<SelectCard>();
+        SelectCard SelectCardScript = Card.GetComponent<SelectCard>();
         Debug.Log("----------------CARD:" + card1);
-        Destroy(SelectCardScript2);
+        Destroy(SelectCardScript);
         Destroy(GameObject.Find(card1 + "(Clone)"));
         BoxCollider boxcol = Ready.GetComponent<BoxCollider>();
         boxcol.enabled = true;
@@ -889,8 +886,8 @@ public class CommandProcessing : Photon.MonoBehaviour
                 CardName += letter;
 
         }
-        ReadyButton Ready22 = GameObject.Find("SelectCardReady").GetComponent<ReadyButton>();
-        Ready22.ChangeButton(false, gameObject.name);
+        ReadyButton SelectReady = GameObject.Find("SelectCardReady").GetComponent<ReadyButton>();
+        SelectReady.ChangeButton(false, gameObject.name);
 
         if (GM.TwoPlayerMode == true)
         {
@@ -930,8 +927,7 @@ public class CommandProcessing : Photon.MonoBehaviour
     public void chs_multi(int PlayerID, string card1)
     {
         Debug.Log("chs_multi");
-        int ID = PlayerID;
-        StartCoroutine(chs_function(ID, card1));
+        StartCoroutine(chs_function(PlayerID, card1));
     }
     #endregion
     #region pas
@@ -947,8 +943,7 @@ public class CommandProcessing : Photon.MonoBehaviour
     [PunRPC]
     public void pas_multi(int PlayerID)
     {
-        int ID = PlayerID;
-        StartCoroutine(pas_function(ID));
+        StartCoroutine(pas_function(PlayerID));
     }
     #endregion
     #region dis
@@ -1063,19 +1058,16 @@ public class CommandProcessing : Photon.MonoBehaviour
     [PunRPC]
     public void dis_multi(int PlayerID)
     {
-        int ID = PlayerID;
-        StartCoroutine(dis_function(ID));
+        StartCoroutine(dis_function(PlayerID));
     }
     #endregion
     #region gai
-    IEnumerator gai_function(int PlayerID, string wheel1, string goods1, string value1)
+    IEnumerator gai_function(int PlayerID, string wheel, string goods, string value1)
     {
         Debug.Log("GAI");
         done = false;
         Testdone = false;
         int ID = PlayerID;
-        string wheel = wheel1;
-        string goods = goods1;
         int value = Int32.Parse(value1);
         owner = false;
         if (ID == GM.CurrentPlayer)
@@ -1345,20 +1337,18 @@ public class CommandProcessing : Photon.MonoBehaviour
         Testdone = true;
     }
     [PunRPC]
-    public void gai_multi(int PlayerID, string wheel1, string goods1, string value1)
+    public void gai_multi(int PlayerID, string wheel, string goods, string value1)
     {
-        int ID = PlayerID;
-        StartCoroutine(gai_function(ID, wheel1, goods1, value1));
+        StartCoroutine(gai_function(PlayerID, wheel, goods, value1));
     }
     #endregion
     #region prc
-    IEnumerator prc_function(int PlayerID, string material1)
+    IEnumerator prc_function(int PlayerID, string material)
     {
         Debug.Log("PRC");
         done = false;
         Testdone = false;
         int ID = PlayerID;
-        string material = material1;
         owner = false;
         playerNameColor(PlayerID);
         if (ID == GM.CurrentPlayer)
@@ -1397,22 +1387,18 @@ public class CommandProcessing : Photon.MonoBehaviour
         
     }
     [PunRPC]
-    public void prc_multi(int PlayerID, string material1)
+    public void prc_multi(int PlayerID, string material)
     {
-        int ID = PlayerID;
-
-        StartCoroutine(prc_function(ID, material1));
+        StartCoroutine(prc_function(PlayerID, material));
     }
     #endregion
     #region pay
-    IEnumerator pay_function(int PlayerID, string wheel1, string goods1, string value1)
+    IEnumerator pay_function(int PlayerID, string wheel, string goods, string value1)
     {
         Debug.Log("PAY");
         done = false;
         Testdone = false;
         int ID = PlayerID;
-        string wheel = wheel1;
-        string goods = goods1;
         int value = Int32.Parse(value1);
         playerNameColor(PlayerID);
         owner = false;
@@ -1544,11 +1530,9 @@ public class CommandProcessing : Photon.MonoBehaviour
         Testdone = true;
     }
     [PunRPC]
-    public void pay_multi(int PlayerID, string wheel1, string goods1, string value1)
+    public void pay_multi(int PlayerID, string wheel, string goods, string value1)
     {
-        int ID = PlayerID;
-
-        StartCoroutine(pay_function(ID, wheel1, goods1, value1));
+        StartCoroutine(pay_function(PlayerID, wheel, goods, value1));
     }
     #endregion
     #region reb
@@ -1658,9 +1642,7 @@ public class CommandProcessing : Photon.MonoBehaviour
     [PunRPC]
     public void reb_multi(int PlayerID, string x1, string y1)
     {
-        int ID = PlayerID;
-
-        StartCoroutine(reb_function(ID, x1, y1));
+        StartCoroutine(reb_function(PlayerID, x1, y1));
     }
     #endregion
     #region spa
@@ -1687,17 +1669,17 @@ public class CommandProcessing : Photon.MonoBehaviour
         }
         GameState gs = new GameState();
         SpecialistCard = string.Empty;
-        string specCard1;
+        string specialistName;
         if (PlayerPrefs.GetInt("Player" + ID + "IsDroid") == 1)
         {
-            specCard1 = DB.playerUpdate.CurrentSpecialist[PlayerID];
+            specialistName = DB.playerUpdate.CurrentSpecialist[PlayerID];
         }
         else
         {
-            specCard1 = GM.CurrentCardName;
+            specialistName = GM.CurrentCardName;
         }
-        Debug.Log(specCard1);
-        foreach (char letter in specCard1)
+        Debug.Log(specialistName);
+        foreach (char letter in specialistName)
         {
             if (Char.IsUpper(letter) && SpecialistCard.Length > 0)
                 SpecialistCard += " " + letter;
@@ -1781,11 +1763,9 @@ public class CommandProcessing : Photon.MonoBehaviour
     }
     #endregion
     [PunRPC]
-    public void set_name(int PlayerID, string name1)
+    public void set_name(int PlayerID, string playerName)
     {
-        int ID = PlayerID;
-        string name = name1;
-        PlayerPrefs.SetString("Player" + ID + "Name", name);
+        PlayerPrefs.SetString("Player" + PlayerID + "Name", playerName);
     }
     private void playerNameColor(int id)
     {
