@@ -247,8 +247,7 @@ public class Artificial_Intelligence_Normal : MonoBehaviour
     public void ActivateIBP(ImmediateBuildingProperties IBPScript)
     {
         IBPDone = false;
-        ImmediateBuildingProperties IBP = IBPScript;
-        StartCoroutine(SelectWheelIBP(IBP));
+        StartCoroutine(SelectWheelIBP(IBPScript));
     }
 
     private IEnumerator SelectWheelIBP(ImmediateBuildingProperties IBPScript)

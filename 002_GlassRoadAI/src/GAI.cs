@@ -746,11 +746,11 @@ public class Gai : MonoBehaviour
             {
                 Debug.Log("MAJDNEMmmmm");
                 // The last child tagged SpecialistCard wins if there are several.
-                foreach (Transform child111 in PUP)
+                foreach (Transform child in PUP)
                 {
-                    if (child111.gameObject.tag == "SpecialistCard")
+                    if (child.gameObject.tag == "SpecialistCard")
                     {
-                        SpecCard = child111;
+                        SpecCard = child;
 
                     }
                 }

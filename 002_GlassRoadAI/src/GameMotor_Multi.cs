@@ -327,12 +327,12 @@ public class GameMotor_Multi : MonoBehaviour
 
         if (PlayingPeriod)
         {
-            bool value;
-            if (ID == CurrentPlayer) value = true;
-            else value = false;
+            bool owner;
+            if (ID == CurrentPlayer) owner = true;
+            else owner = false;
             // ID is the local seat, captured at Start; it decides whether the local board shows
             // the reveal as the card's owner.
-            StartCoroutine(CheckCards_multi(value));
+            StartCoroutine(CheckCards_multi(owner));
         }
     }
 
@@ -732,9 +732,9 @@ public class GameMotor_Multi : MonoBehaviour
             CardPlace = GameObject.Find("CardPlace" + i);
 
             if(CardPlace != null){
-            UISprite Texture = CardPlace.GetComponent<UISprite>();
-            Texture.enabled = false;
-            Texture.spriteName = "CardCover" + i;
+            UISprite CardPlaceSprite = CardPlace.GetComponent<UISprite>();
+            CardPlaceSprite.enabled = false;
+            CardPlaceSprite.spriteName = "CardCover" + i;
             }
         }
     }

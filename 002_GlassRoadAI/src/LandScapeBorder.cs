@@ -3,7 +3,7 @@ using UnityEngine;
 public class LandScapeBorder : MonoBehaviour
 {
 	
-	private Vector3 Tmp;
+	private Vector3 ClampedPosition;
 	public GameObject BorderX1, BorderX2, BorderY1, BorderY2;
 	// Use this for initialization
 	void Start ()
@@ -15,33 +15,33 @@ public class LandScapeBorder : MonoBehaviour
 	{
 #region Border
  
-		// Tmp keeps any earlier clamp, so a corner overshoot fixes both axes in one frame.
-		Tmp = transform.position;
+		// ClampedPosition keeps any earlier clamp, so a corner overshoot fixes both axes in one frame.
+		ClampedPosition = transform.position;
 		// Each axis is clamped against its own pair of markers; BorderY1 is the top limit and
 		// BorderY2 the bottom.
 		if(transform.position.x > BorderX2.transform.position.x)
 		{
-			Tmp.x = BorderX2.transform.position.x;
-			transform.position = Tmp;
+			ClampedPosition.x = BorderX2.transform.position.x;
+			transform.position = ClampedPosition;
 		}
 		 
 		if(transform.position.x < BorderX1.transform.position.x)
 		{
-			Tmp.x = BorderX1.transform.position.x;
-			transform.position = Tmp;
+			ClampedPosition.x = BorderX1.transform.position.x;
+			transform.position = ClampedPosition;
 		}
 		 
 		 
 		if(transform.position.y > BorderY1.transform.position.y)
 		{
-			Tmp.y = BorderY1.transform.position.y;
-			transform.position = Tmp;
+			ClampedPosition.y = BorderY1.transform.position.y;
+			transform.position = ClampedPosition;
 		}
 		 
 		if(transform.position.y < BorderY2.transform.position.y)
 		{
-			Tmp.y = BorderY2.transform.position.y;
-			transform.position = Tmp;
+			ClampedPosition.y = BorderY2.transform.position.y;
+			transform.position = ClampedPosition;
 		}
 		     
 #endregion

@@ -12,7 +12,7 @@ public class PlaySounds : MonoBehaviour {
 	private AudioSource bird5;
 	private AudioSource hammer;
 	float time;
-	int i;
+	int playCount;
 
 	void Awake()
 	{
@@ -22,7 +22,7 @@ public class PlaySounds : MonoBehaviour {
 		bird4 = GameObject.Find ("bird4").GetComponent<AudioSource>();
 		bird5 = GameObject.Find ("bird5").GetComponent<AudioSource>();
 		hammer = GameObject.Find ("hammering").GetComponent<AudioSource>();
-		i = 0;
+		playCount = 0;
 	}
 	// Use this for initialization
 	void Start () {
@@ -51,13 +51,13 @@ public class PlaySounds : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Repeats forever with a wait between the clip length and 10 seconds; i counts the plays
+	/// Repeats forever with a wait between the clip length and 10 seconds; playCount counts the plays
 	/// across all sounds.
 	/// </summary>
 	IEnumerator PlayMusic(float waitFor, AudioSource playSound)
 	{
 		yield return new WaitForSeconds (waitFor);
-		i++;
+		playCount++;
 		playSound.Play ();
 		waitFor = Random.Range (playSound.audio.clip.length, 10f);
 		StartCoroutine (PlayMusic (waitFor, playSound));

@@ -208,11 +208,11 @@ public class PopUp : MonoBehaviour {
                     BCard.transform.position = SCPU.transform.position;
 				BCard.transform.localScale = new Vector3 (2f, 2f, 0f);
 
-				Transform child = GameObject.Find(BOCN + "(Clone)(Clone)").transform;
+				Transform cardClone = GameObject.Find(BOCN + "(Clone)(Clone)").transform;
 
 				// Children are scaled up after a short delay so that AddChild has finished setting
 				// up the hierarchy first.
-				StartCoroutine(LargeContents(child));
+				StartCoroutine(LargeContents(cardClone));
 				BCardON = 1;
 
   				Destroy (GameObject.Find (BOCN+"(Clone)"));                
@@ -227,9 +227,9 @@ public class PopUp : MonoBehaviour {
 
 					// Specialist cards are hidden while a building is shown, and OCN is saved so
 					// that closing the building can restore it.
-					foreach(Transform child2 in Panel){
-						if(child2.gameObject.tag == "SpecialistCard"){
-							child2.transform.localScale = new Vector3(0f,0f,0f);
+					foreach(Transform child in Panel){
+						if(child.gameObject.tag == "SpecialistCard"){
+							child.transform.localScale = new Vector3(0f,0f,0f);
 							oldOCN = OCN;
 						}
 					}
@@ -251,11 +251,11 @@ public class PopUp : MonoBehaviour {
 
 					// On closing, specialist cards are only shown again when processing is not
 					// active, and switcher goes back to 0 for the specialist view.
-					foreach(Transform child3 in Panel){
-						if(child3.gameObject.tag == "SpecialistCard"){
+					foreach(Transform child in Panel){
+						if(child.gameObject.tag == "SpecialistCard"){
 							Debug.Log("child SpecialistCard");
 							if(PlayerPrefs.GetInt("ProcessingActive") == 0){
-								child3.transform.localScale = new Vector3(1.3f,1.3f,0f);	
+								child.transform.localScale = new Vector3(1.3f,1.3f,0f);	
 							}
 							OCN = oldOCN;
 							switcher = 0;
@@ -306,10 +306,10 @@ public class PopUp : MonoBehaviour {
 		Time.timeScale = 0f;
 	}
 
-	IEnumerator LargeContents(Transform Obj){
+	IEnumerator LargeContents(Transform parent){
 		yield return new WaitForSeconds (0.03f);
-		if(Obj.childCount != 0){
-			foreach(Transform child in Obj){
+		if(parent.childCount != 0){
+			foreach(Transform child in parent){
 				child.localScale = new Vector3(1f,1f,0f);
 			}
 		}

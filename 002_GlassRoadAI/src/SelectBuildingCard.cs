@@ -143,10 +143,10 @@ public class SelectBuildingCard : MonoBehaviour {
 	public void Activate()
 	{
 		Debug.Log("ACTIVATE1");
-		int B = PlayerPrefs.GetInt("Construction");
+		int construction = PlayerPrefs.GetInt("Construction");
 		ID = PlayerPrefs.GetInt("CurrentPlayer");
 		
-		if(B==1)
+		if(construction==1)
 		{
 			Debug.Log("ACTIVATE3");
 			// Brick, clay, glass, sand, water and tree must each be covered by the player's stock.
@@ -328,26 +328,26 @@ public class SelectBuildingCard : MonoBehaviour {
 		
 		print("PPPPPPPPPPPPP11111");
 		
-		foreach(Transform child in Process){
-			foreach(Transform child1 in child){
-				print(child1.name);
-				if(child1.name.StartsWith("Delete")){
-					Destroy(child1.gameObject);
+		foreach(Transform offer in Process){
+			foreach(Transform child in offer){
+				print(child.name);
+				if(child.name.StartsWith("Delete")){
+					Destroy(child.gameObject);
 					print("Deeelete");
 				}
 			}
 		}
-		foreach(Transform child2 in Immediate){
-			foreach(Transform child3 in child2){
-				if(child3.name.StartsWith("Delete")){
-					Destroy(child3.gameObject);
+		foreach(Transform offer in Immediate){
+			foreach(Transform child in offer){
+				if(child.name.StartsWith("Delete")){
+					Destroy(child.gameObject);
 				}
 			}
 		}
-		foreach(Transform child4 in Bonus){
-			foreach(Transform child5 in child4){
-				if(child5.name.StartsWith("Delete")){
-					Destroy(child5.gameObject);
+		foreach(Transform offer in Bonus){
+			foreach(Transform child in offer){
+				if(child.name.StartsWith("Delete")){
+					Destroy(child.gameObject);
 				}
 			}
 		}

@@ -29,11 +29,11 @@ public class SelectCard : MonoBehaviour {
 	
 	void OnClick(){
 		PlayAudio.PlaySound("tap_sound");
-		bool denied = true;
+		bool selectable = true;
 		// A child named Denied makes the card unselectable.
 		foreach(Transform child in gameObject.transform){
 			if(child.name.StartsWith("Denied")){
-				denied = false;
+				selectable = false;
 			}
 		}
 		// One-player mode takes the hand size from the current building period; otherwise it is
@@ -42,9 +42,9 @@ public class SelectCard : MonoBehaviour {
 			Number  = SC.NumberOfCards[SC.BuildingPeriod];
 		else 
 			Number = 5;	
-		if(denied){
-			GameObject CL1 = GameObject.Find("CardList"+GM.CurrentPlayer+"Grid");
-			UIGrid Grid1 = CL1.GetComponent<UIGrid>();
+		if(selectable){
+			GameObject cardList = GameObject.Find("CardList"+GM.CurrentPlayer+"Grid");
+			UIGrid cardListGrid = cardList.GetComponent<UIGrid>();
 			if(Selected == false)
 			{
 				print (gameObject.name);
@@ -67,7 +67,7 @@ public class SelectCard : MonoBehaviour {
 					// Each added card sits 100 units lower, e.g. the third selected card gets y =
 					// -200.
 					int position = 0-100*(SC.Counter-1);
-					GameObject go =  NGUITools.AddChild(Grid1.gameObject, (GameObject)Instantiate(Resources.Load("Specialists/"+gameObject.name))); // instantiate your object 
+					GameObject go =  NGUITools.AddChild(cardListGrid.gameObject, (GameObject)Instantiate(Resources.Load("Specialists/"+gameObject.name))); // instantiate your object 
 					Destroy(GameObject.Find(gameObject.name+"(Clone)"));
 					Destroy(GameObject.Find(go.name+"(Clone)"));
 					foreach (Transform child in go.transform){
@@ -82,9 +82,8 @@ public class SelectCard : MonoBehaviour {
 					Debug.Log(spritename+"  1");
 					oname.OriginalSpriteName = spritename;
 					btn.atlas = Mini;
-					SelectCard scrd = go.GetComponent<SelectCard>();
 					// The copy in the hand must not react to clicks as a selectable card.
-					Destroy(scrd);
+					Destroy(go.GetComponent<SelectCard>());
 					btn.spriteName = spritename;
 					go.transform.localScale = new Vector3(0.8f,0.4f,0f);
 					go.transform.localPosition = new Vector3(-2f,position,-1f);
@@ -94,18 +93,18 @@ public class SelectCard : MonoBehaviour {
 			else
 			{
 				
-				for(int i =0;i<CL1.transform.childCount;i++){
-					Debug.Log("i:"+i+" Name:"+CL1.transform.GetChild(i).name);
-					if(CL1.transform.GetChild(i).name == gameObject.name){
+				for(int i =0;i<cardList.transform.childCount;i++){
+					Debug.Log("i:"+i+" Name:"+cardList.transform.GetChild(i).name);
+					if(cardList.transform.GetChild(i).name == gameObject.name){
 						Debug.Log("1.");
-						Transform Parent = CL1.transform.parent;
+						Transform Parent = cardList.transform.parent;
 						UIPanel parentPanel = Parent.GetComponent<UIPanel>();
 						// Removing a card resets the list scroll to its start position so the
 						// shorter grid is not left offset.
 						Parent.localPosition = new Vector3(0,435,0);
 						parentPanel.clipOffset = new Vector2(0,0);
-						NGUITools.Destroy(CL1.transform.GetChild(i).gameObject);
-						Grid1.Reposition();
+						NGUITools.Destroy(cardList.transform.GetChild(i).gameObject);
+						cardListGrid.Reposition();
 					}
 				}
 				Button.color = Color.white;

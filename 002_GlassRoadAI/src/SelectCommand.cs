@@ -29,9 +29,8 @@ public class SelectCommand : MonoBehaviour {
 	/// Runs the simulation from the given state and sends its actions to CommandProcessing
 	/// according to the current game period.
 	/// </summary>
-	public void SCommand(GlassRoadAI.GameState gs1){
+	public void SCommand(GlassRoadAI.GameState gs){
 		
-		GlassRoadAI.GameState gs = gs1;
 		GlassRoadAI.Simulation sim = new GlassRoadAI.Simulation ();
 		GlassRoadAI.GameState finalGs = sim.simulate (gs, 0);
 		
