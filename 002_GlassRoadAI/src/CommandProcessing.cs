@@ -263,9 +263,9 @@ public class CommandProcessing : Photon.MonoBehaviour
         Command = string.Empty;
     }
     #region bub
-    IEnumerator bub_function(int PlayerID, string building1, string x1, string y1)//BUILDING BUTTON PRESSED
+    IEnumerator bub_function(int PlayerID, string building, string x1, string y1)//BUILDING BUTTON PRESSED
     {
-        Debug.Log(building1 + " " + x1 + " " + y1);
+        Debug.Log(building + " " + x1 + " " + y1);
         if (PlayerPrefs.GetInt("Player" + PlayerID + "IsDroid") == 1)
         {
             PlayerPrefs.SetInt("IsSelected", 1);
@@ -276,7 +276,6 @@ public class CommandProcessing : Photon.MonoBehaviour
         int ID = PlayerID;
         int X = Convert.ToInt16(x1);
         int Y = Convert.ToInt16(y1);
-        string building = building1;
         bool tagfinded = false;
         nature = false;
         playerNameColor(ID);
@@ -454,9 +453,9 @@ public class CommandProcessing : Photon.MonoBehaviour
         done = true;
     }
     [PunRPC]
-    public void bub_multi(int PlayerID, string building1, string x1, string y1)
+    public void bub_multi(int PlayerID, string building, string x1, string y1)
     {
-        StartCoroutine(bub_function(PlayerID, building1, x1, y1));
+        StartCoroutine(bub_function(PlayerID, building, x1, y1));
     }
     #endregion
     #region scr
